@@ -1,0 +1,81 @@
+using Avalonia.Threading;
+using CommunityToolkit.Mvvm.ComponentModel;
+using CommunityToolkit.Mvvm.Input;
+using CupManagerApp.Views;
+using System.Diagnostics;
+using PELLERIX.Update;
+
+namespace CupManagerApp.ViewModels
+{
+    public class UpdateViewModel : ViewModelBase
+    {
+        public UpdateViewModel()
+        {
+            MainModel.Update.DownloadCompleted += Update_DownloadCompleted;
+            MainModel.Update.DownloadError += Update_DownloadError;
+            MainModel.Update.Progress += Update_Progress;
+        }
+
+        private bool _IsDownloading = false;
+        public bool IsDownloading
+        {
+            get => _IsDownloading;
+            set
+            {
+                _IsDownloading = value;
+                OnPropertyChanged("IsDownloading");
+            }
+        }
+
+        private double _Progress = 0;
+        public double Progress
+        {
+            get => _Progress;
+            set
+            {
+                _Progress = value;
+                OnPropertyChanged("Progress");
+            }
+        }
+
+        private void Update_Progress(int p)
+        {
+            var f = (double)p / (double)MainModel.Update.TotalBytes;
+            Progress = f * 100;
+        }
+
+        private void Update_DownloadError(Exception ex)
+        {
+            Dispatcher.UIThread.InvokeAsync(async () =>
+            {
+                await ShowMessageBoxError("Downloadfehler", "Es ist ein Fehler aufgetreten während des Update Downloads. Bitte versuchen Sie es erneut.");
+                this.CloseViewAction();
+            });
+
+        }
+
+        private void Update_DownloadCompleted()
+        {           
+           Dispatcher.UIThread.InvokeAsync(async () =>
+            {
+                var file = MainModel.Update.DownloadedFile;
+                (App.Current.TopLevel as MainWindow)!.Close();
+
+
+                try
+                {                    
+                    Process.Start(file);
+                }
+                catch
+                { }
+            });
+        }
+
+        public System.Windows.Input.ICommand InstallCommand { get => new RelayCommand(InstallAction); }
+        public void InstallAction()
+        {
+            IsDownloading = true;
+            MainModel.Update.DownloadUpdate(System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "PELLERIX\\CupManager\\"));
+        }
+    }
+}

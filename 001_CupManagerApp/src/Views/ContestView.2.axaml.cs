@@ -1,0 +1,7 @@
+using Avalonia.Controls;
+
+namespace CupManagerApp.Views;
+
+public partial class ContestView : UserControl
+{
+}

@@ -509,6 +509,34 @@ namespace CupObjects
         }
 
         /// <summary>
+        /// Typed forms: without an old value the value is always recorded, with one only when the
+        /// two differ. Values are written as the typed overloads above write them.
+        /// </summary>
+        public void Add<T>(String name, T value)
+        {
+            items.Add(new ChangeItem(name, ToText(value), null));
+        }
+        public void Add<T>(String name, T value, T oldValue)
+        {
+            if (EqualityComparer<T>.Default.Equals(value, oldValue))
+            {
+                return;
+            }
+            items.Add(new ChangeItem(name, ToText(value), ToText(oldValue)));
+        }
+        private static String ToText<T>(T value)
+        {
+            switch (value)
+            {
+                case null: return null;
+                case bool b: return b ? "true" : "false";
+                case double d: return d.ToString("F3");
+                case DateTime t: return t.ToString("yyyy-MM-dd HH:mm:ss");
+                default: return value.ToString();
+            }
+        }
+
+        /// <summary>
         /// Serializes to a UTF-8 string. The XML declaration states UTF-8, and the string can keep
         /// a leading byte order mark.
         /// </summary>

@@ -19,7 +19,7 @@ namespace CupObjects
         private volatile bool wasRefreshed = false;
         private bool filterActive = true;
 
-        public FilterObservableCollection(ObservableCollectionEx<T> data, Predicate<T> filter, Comparison<T>? sort)
+        public FilterObservableCollection(ObservableCollectionEx<T> data, Predicate<T> filter, Comparison<T>? sort = null)
         {
             _dataCollection = data;
             _dataCollection.CollectionChanged += _dataCollection_CollectionChanged;

@@ -4,8 +4,6 @@ using CupClient.Competition;
 using CupClient.CompetitionResult;
 using CupClient.Customer;
 using CupClient.Cup;
-using CupClient.CupMember;
-using CupClient.File;
 using CupClient.Member;
 using CupClient.User;
 using CupObjects;
@@ -37,14 +35,14 @@ namespace CupClient {
         public Task<int> ChangePassword(string oldPassword, string newPassword);
 
         //Users
-        public Task<List<CupObjects.User>> GetUsers(DateTime? changedAfter);
+        public Task<List<CupObjects.User>> GetUsers(DateTime? changedAfter = null);
         public Task<CupObjects.User> GetUser(int id);
         public Task<CupObjects.User> CreateUser(CupObjects.User user);
         public Task<CupObjects.User> UpdateUser(CupObjects.User user);
         public Task<bool> DeleteUser(int id);
 
         //UserGroups
-        public Task<List<CupObjects.UserGroup>> GetUserGroups(DateTime? changedAfter);
+        public Task<List<CupObjects.UserGroup>> GetUserGroups(DateTime? changedAfter = null);
         public Task<CupObjects.UserGroup> CreateUserGroup(CupObjects.UserGroup userGroup);
         public Task<CupObjects.UserGroup> UpdateUserGroup(CupObjects.UserGroup userGroup);
         public Task<bool> DeleteUserGroup(int id);
@@ -53,21 +51,21 @@ namespace CupClient {
         public Task<List<CupObjects.ChangeLog>> GetLogs(int? customerID, int? objType, int? objID, int limit);
 
         //AgeClasses
-        public Task<List<CupObjects.AgeClass>> GetAgeClasses(DateTime? changedAfter);
+        public Task<List<CupObjects.AgeClass>> GetAgeClasses(DateTime? changedAfter = null);
         public Task<CupObjects.AgeClass> GetAgeClass(int id);
         public Task<CupObjects.AgeClass> CreateAgeClass(CupObjects.AgeClass ageClass);
         public Task<CupObjects.AgeClass> UpdateAgeClass(CupObjects.AgeClass ageClass);
         public Task<bool> DeleteAgeClass(int id);
 
         //Clubs
-        public Task<List<CupObjects.Club>> GetClubs(DateTime? changedAfter);
+        public Task<List<CupObjects.Club>> GetClubs(DateTime? changedAfter = null);
         public Task<CupObjects.Club> GetClub(int id);
         public Task<CupObjects.Club> CreateClub(CupObjects.Club club);
         public Task<CupObjects.Club> UpdateCup(CupObjects.Club club);
         public Task<bool> DeleteClub(int id);
 
         //Cups
-        public Task<List<CupObjects.Cup>> GetCups(DateTime? changedAfter);
+        public Task<List<CupObjects.Cup>> GetCups(DateTime? changedAfter = null);
         public Task<CupObjects.Cup> GetCup(int id);
         public Task<CupObjects.Cup> CreateCup(CupObjects.Cup cup);
         public Task<CupObjects.Cup> UpdateCup(CupObjects.Cup cup);
@@ -79,21 +77,21 @@ namespace CupClient {
         public Task<CupObjects.CupMember> UpdateCupMember(CupObjects.CupMember member);
 
         //Customers
-        public Task<List<CupObjects.Customer>> GetCustomers(DateTime? changedAfter);
+        public Task<List<CupObjects.Customer>> GetCustomers(DateTime? changedAfter = null);
         public Task<CupObjects.Customer> GetCustomer(int id);
         public Task<CupObjects.Customer> CreateCustomer(CupObjects.Customer customer);
         public Task<CupObjects.Customer> UpdateCustomer(CupObjects.Customer customer);
         public Task<bool> DeleteCustomer(int id);
 
         //Members
-        public Task<List<CupObjects.Member>> GetMembers(DateTime? changedAfter);
+        public Task<List<CupObjects.Member>> GetMembers(DateTime? changedAfter = null);
         public Task<CupObjects.Member> GetMember(int id);
         public Task<CupObjects.Member> CreateMember(CupObjects.Member member);
         public Task<CupObjects.Member> UpdateMember(CupObjects.Member member);
         public Task<bool> DeleteMember(int id);
 
         //Competitions
-        public Task<List<CupObjects.Competition>> GetCompetitions(int cupID, DateTime? changedAfter);
+        public Task<List<CupObjects.Competition>> GetCompetitions(int cupID, DateTime? changedAfter = null);
         /// <summary>
         /// This returns CompetitionMember entries, not Competition objects, matching the
         /// Competitions list of GetCompetitionsByMemberResponse.

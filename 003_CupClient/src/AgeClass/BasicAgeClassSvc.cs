@@ -45,6 +45,234 @@ namespace CupClient.AgeClass {
         }
     }
 
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "2.1.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="ResponseBase", Namespace="http://schemas.datacontract.org/2004/07/CupManagerAPI")]
+    public partial class ResponseBase {
+        
+        private string ErrorMessageField;
+        
+        private int ResultField;
+        
+        private string StackTraceField;
+        
+        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        public string ErrorMessage {
+            get {
+                return this.ErrorMessageField;
+            }
+            set {
+                this.ErrorMessageField = value;
+            }
+        }
+        
+        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        public int Result {
+            get {
+                return this.ResultField;
+            }
+            set {
+                this.ResultField = value;
+            }
+        }
+        
+        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        public string StackTrace {
+            get {
+                return this.StackTraceField;
+            }
+            set {
+                this.StackTraceField = value;
+            }
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "2.1.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="GetAgeClassesRequest", Namespace="http://schemas.datacontract.org/2004/07/CupManagerAPI")]
+    public partial class GetAgeClassesRequest {
+        
+        private string SessionIDField;
+        
+        private System.Nullable<System.DateTime> ChangedAfterField;
+        
+        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        public string SessionID {
+            get {
+                return this.SessionIDField;
+            }
+            set {
+                this.SessionIDField = value;
+            }
+        }
+        
+        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        public System.Nullable<System.DateTime> ChangedAfter {
+            get {
+                return this.ChangedAfterField;
+            }
+            set {
+                this.ChangedAfterField = value;
+            }
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "2.1.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="GetAgeClassRequest", Namespace="http://schemas.datacontract.org/2004/07/CupManagerAPI")]
+    public partial class GetAgeClassRequest {
+        
+        private string SessionIDField;
+        
+        private int AgeClassIDField;
+        
+        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        public string SessionID {
+            get {
+                return this.SessionIDField;
+            }
+            set {
+                this.SessionIDField = value;
+            }
+        }
+        
+        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        public int AgeClassID {
+            get {
+                return this.AgeClassIDField;
+            }
+            set {
+                this.AgeClassIDField = value;
+            }
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "2.1.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="GetAgeClassResponse", Namespace="http://schemas.datacontract.org/2004/07/CupManagerAPI")]
+    public partial class GetAgeClassResponse : CupClient.AgeClass.ResponseBase {
+        
+        private CupObjects.AgeClass AgeClassField;
+        
+        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        public CupObjects.AgeClass AgeClass {
+            get {
+                return this.AgeClassField;
+            }
+            set {
+                this.AgeClassField = value;
+            }
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "2.1.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="CreateAgeClassRequest", Namespace="http://schemas.datacontract.org/2004/07/CupManagerAPI")]
+    public partial class CreateAgeClassRequest {
+        
+        private string SessionIDField;
+        
+        private CupObjects.AgeClass AgeClassField;
+        
+        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        public string SessionID {
+            get {
+                return this.SessionIDField;
+            }
+            set {
+                this.SessionIDField = value;
+            }
+        }
+        
+        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        public CupObjects.AgeClass AgeClass {
+            get {
+                return this.AgeClassField;
+            }
+            set {
+                this.AgeClassField = value;
+            }
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "2.1.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="CreateAgeClassResponse", Namespace="http://schemas.datacontract.org/2004/07/CupManagerAPI")]
+    public partial class CreateAgeClassResponse : CupClient.AgeClass.ResponseBase {
+        
+        private CupObjects.AgeClass AgeClassField;
+        
+        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        public CupObjects.AgeClass AgeClass {
+            get {
+                return this.AgeClassField;
+            }
+            set {
+                this.AgeClassField = value;
+            }
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "2.1.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="UpdateAgeClassRequest", Namespace="http://schemas.datacontract.org/2004/07/CupManagerAPI")]
+    public partial class UpdateAgeClassRequest {
+        
+        private string SessionIDField;
+        
+        private CupObjects.AgeClass AgeClassField;
+        
+        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        public string SessionID {
+            get {
+                return this.SessionIDField;
+            }
+            set {
+                this.SessionIDField = value;
+            }
+        }
+        
+        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        public CupObjects.AgeClass AgeClass {
+            get {
+                return this.AgeClassField;
+            }
+            set {
+                this.AgeClassField = value;
+            }
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "2.1.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="DeleteAgeClassRequest", Namespace="http://schemas.datacontract.org/2004/07/CupManagerAPI")]
+    public partial class DeleteAgeClassRequest {
+        
+        private string SessionIDField;
+        
+        private int AgeClassIDField;
+        
+        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        public string SessionID {
+            get {
+                return this.SessionIDField;
+            }
+            set {
+                this.SessionIDField = value;
+            }
+        }
+        
+        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        public int AgeClassID {
+            get {
+                return this.AgeClassIDField;
+            }
+            set {
+                this.AgeClassIDField = value;
+            }
+        }
+    }
+    
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "2.1.0")]
     [System.ServiceModel.ServiceContractAttribute(ConfigurationName="CupClient.AgeClass.IAgeClassSvc")]
     public interface IAgeClassSvc {
@@ -175,6 +403,15 @@ namespace CupClient.AgeClass {
                 result.AllowCookies = true;
                 return result;
             }
+            if ((endpointConfiguration == AgeClassSvcClient.EndpointConfiguration.BasicHttpsBinding_IAgeClassSvc)) {
+                System.ServiceModel.BasicHttpBinding result = new System.ServiceModel.BasicHttpBinding();
+                result.MaxBufferSize = int.MaxValue;
+                result.ReaderQuotas = System.Xml.XmlDictionaryReaderQuotas.Max;
+                result.MaxReceivedMessageSize = 2147483647;
+                result.AllowCookies = true;
+                result.Security.Mode = System.ServiceModel.BasicHttpSecurityMode.Transport;
+                return result;
+            }
             if ((endpointConfiguration == AgeClassSvcClient.EndpointConfiguration.WSHttpBinding_IAgeClassSvc)) {
                 System.ServiceModel.WSHttpBinding result = new System.ServiceModel.WSHttpBinding();
                 result.ReaderQuotas = System.Xml.XmlDictionaryReaderQuotas.Max;
@@ -191,6 +428,9 @@ namespace CupClient.AgeClass {
             if ((endpointConfiguration == AgeClassSvcClient.EndpointConfiguration.BasicHttpBinding_IAgeClassSvc)) {
                 return new System.ServiceModel.EndpointAddress("http://cup.host.example/AgeClassSvc/");
             }
+            if ((endpointConfiguration == AgeClassSvcClient.EndpointConfiguration.BasicHttpsBinding_IAgeClassSvc)) {
+                return new System.ServiceModel.EndpointAddress("https://cup.host.example/AgeClassSvc/");
+            }
             if ((endpointConfiguration == AgeClassSvcClient.EndpointConfiguration.WSHttpBinding_IAgeClassSvc)) {
                 return new System.ServiceModel.EndpointAddress("https://cup.host.example/AgeClassSvc/");
             }
@@ -200,6 +440,8 @@ namespace CupClient.AgeClass {
         public enum EndpointConfiguration {
             
             BasicHttpBinding_IAgeClassSvc,
+            
+            BasicHttpsBinding_IAgeClassSvc,
             
             WSHttpBinding_IAgeClassSvc,
         }

@@ -94,7 +94,9 @@ namespace PELLERIX.Update
             //Antwort der UpdateInfo-Klasse zuweisen und UpdateFound Event auslösen
             try
             {
-                UpdateService2.UpdateServiceClient wwsupdate = new UpdateService2.UpdateServiceClient();
+                UpdateService2.UpdateServiceClient wwsupdate = ServiceAddress == null ? new UpdateService2.UpdateServiceClient()
+                    : ServiceAddress.StartsWith("https") ? new UpdateService2.UpdateServiceClient(UpdateService2.UpdateServiceClient.EndpointConfiguration.soap, ServiceAddress)
+                    : new UpdateService2.UpdateServiceClient(new System.ServiceModel.BasicHttpBinding(), new System.ServiceModel.EndpointAddress(ServiceAddress));
 
                 UpdateService2.UpdateProduct p = await wwsupdate.GetUpdateAsync(_productGuid);
                 
@@ -124,6 +126,12 @@ namespace PELLERIX.Update
         }
 
         public string UserAgent { get; set; }
+
+        /// <summary>
+        /// Address of the update service; null keeps the generated default. An http address gets
+        /// a binding without transport security.
+        /// </summary>
+        public static string ServiceAddress { get; set; }
 
         public event DownloadCompletedHandler DownloadCompleted
         {

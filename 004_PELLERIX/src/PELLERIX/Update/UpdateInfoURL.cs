@@ -1,0 +1,10 @@
+using System;
+
+namespace PELLERIX.Update
+{
+    public class UpdateInfoURL
+    {
+        public string Language { get; set; }
+        public string URL { get; set; }
+    }
+}

@@ -1576,6 +1576,7 @@ namespace CupClient
                 // the service calls do. A null SessionID sends the bare name with no value.
                 req.Headers.Add("Cookie", "SessID=" + SessionID);
                 resp = await httpClient.SendAsync(req);
+                resp.EnsureSuccessStatusCode();
                 ms = new MemoryStream();
                 // The whole body is buffered in memory, so the returned array is as large as the
                 // stored file.

@@ -348,6 +348,7 @@ namespace CupServer
                 ObjID = o.ID,
                 ObjName = Get(o, "Name") as string ?? "",
                 UserID = user.ID,
+                ChangeDate = DateTime.UtcNow,
                 ActionType = action,
                 Operation = op,
                 Changes = (action == ActionTypes.Update ? o.GetChanges(old) : o.GetFullChanges()).ToJSON()

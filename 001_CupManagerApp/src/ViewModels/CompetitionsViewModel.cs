@@ -52,6 +52,7 @@ namespace CupManagerApp.ViewModels
             OnPropertyChanged("CanImportCompetition");
             OnPropertyChanged("CanEnableCompetition");
             OnPropertyChanged("CanDisableCompetition");
+            OnPropertyChanged("CanExportCompetition");
         }
 
         /// <summary>

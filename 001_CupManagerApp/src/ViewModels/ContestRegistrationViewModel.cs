@@ -6,7 +6,6 @@ using System.Text;
 using CommunityToolkit.Mvvm.Input;
 using CupManagerApp.ViewModels;
 using CupObjects;
-using static CupManagerApp.ViewModels.AppSettingViewModel;
 
 namespace CupManagerApp.ViewModels
 {
@@ -253,9 +252,13 @@ namespace CupManagerApp.ViewModels
                 if (updatedMember != null)
                 {
                     // The field is cleared directly, without the setter, so replacing the list
-                    // item below does not trigger another save or unhook cycle.
-                    _selectedMember = null;
-                    OnPropertyChanged(nameof(SelectedMember));
+                    // item below does not trigger another save or unhook cycle; a member selected
+                    // since then stays selected.
+                    if (_selectedMember == savedMember)
+                    {
+                        _selectedMember = null;
+                        OnPropertyChanged(nameof(SelectedMember));
+                    }
                     // The member captured before the await is looked up, because the selection may
                     // have changed while the update ran.
                     int index = _members.IndexOf(savedMember);

@@ -2,8 +2,6 @@ using Avalonia.Threading;
 using CupClient;
 using CupManagerApp.Views;
 using CupObjects;
-using CupObjects.Dialogs;
-using CupObjects.ViewModels;
 using System.Collections.Specialized;
 
 namespace CupManagerApp.ViewModels

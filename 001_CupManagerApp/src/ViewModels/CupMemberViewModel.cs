@@ -1,7 +1,6 @@
 using System.Linq;
 using CupClient;
 using CupObjects;
-using CupObjects.Dialogs;
 
 namespace CupManagerApp.ViewModels
 {

@@ -1,6 +1,5 @@
 using Avalonia.Threading;
 using CommunityToolkit.Mvvm.Input;
-using CupClient.CupData;
 using CupObjects;
 using System;
 using System.Linq;

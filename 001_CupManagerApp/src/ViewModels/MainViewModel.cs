@@ -18,7 +18,6 @@ using Avalonia.Controls.ApplicationLifetimes;
 using Avalonia;
 using CupManagerApp.Views;
 using System.Runtime.CompilerServices;
-using CupManagerApp.HttpHeleper;
 using System.Xml.Serialization;
 using static System.Net.WebRequestMethods;
 using System.Net.Http.Headers;
@@ -80,6 +79,9 @@ namespace CupManagerApp.ViewModels
         private ObservableCollection<User> _Users;
         private ObservableCollection<UserGroup> _UserGroups;
         private ObservableCollection<Customer> _Customers;
+        private string _webServer;
+        private bool isDemo;
+        private string _server;
 
         #region init
 
@@ -357,8 +359,8 @@ namespace CupManagerApp.ViewModels
 
         /// <summary>
         /// Maps the current view to its view model. Views without a case, including any added
-        /// later, fall back to the main menu model. ContestInfoModel and EvaluationModel are not
-        /// reachable through this switch.
+        /// later, fall back to the main menu model. ContestInfoModel is not reachable through this
+        /// switch.
         /// </summary>
         public ViewModelBase CurrentViewModel
         {
@@ -418,6 +420,8 @@ namespace CupManagerApp.ViewModels
                         return ChangeLogModel;
                     case Views.CupViews.Update:
                         return UpdateModel;
+                    case Views.CupViews.Evaluation:
+                        return EvaluationModel;
                     
                     default:
                         return MainMenuModel;
@@ -508,6 +512,22 @@ namespace CupManagerApp.ViewModels
 
 
         public ObservableCollection<AgeClass> AgeClasses => _AgeClasses;
+
+        /// <summary>
+        /// The age classes as combo box items: ID as key, name as text.
+        /// </summary>
+        public ComboBoxDataItems AgeClassesCBI
+        {
+            get
+            {
+                var items = new ComboBoxDataItems();
+                foreach (var a in AgeClasses)
+                {
+                    items.Add(new ComboBoxDataItem(a.ID, a.Name));
+                }
+                return items;
+            }
+        }
 
         /// <summary>
         /// Returns null when the ID is not in the loaded list, for example before LoadBaseData has

@@ -49,8 +49,11 @@ namespace CupManagerApp.ViewModels
                         {
                             newCup = new Cup(newCup, false);
                             newCup.IsFinished = true;
-                            if(await Client.UpdateCup(newCup) is object)
+                            if(await Client.UpdateCup(newCup) is Cup finishedCup)
+                            {
+                                MainModel.CurrentCup = finishedCup;
                                 CloseViewAction();
+                            }
                             else
                                 await ShowMessageBoxError($"Turnier abschließen", "Das Turnier konnte nicht abgeschlossen werden."+(!string.IsNullOrWhiteSpace(Client.LastError)? "\r\n"+Client.LastError : ""));
                         }

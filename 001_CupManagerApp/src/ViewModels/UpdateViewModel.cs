@@ -64,7 +64,7 @@ namespace CupManagerApp.ViewModels
 
                 try
                 {                    
-                    Process.Start(file);
+                    Process.Start(new ProcessStartInfo(file) { UseShellExecute = true });
                 }
                 catch
                 { }
@@ -75,7 +75,8 @@ namespace CupManagerApp.ViewModels
         public void InstallAction()
         {
             IsDownloading = true;
-            MainModel.Update.DownloadUpdate(System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "PELLERIX\\CupManager\\"));
+            var folder = System.IO.Directory.CreateDirectory(System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create), "PELLERIX", "CupManager"));
+            MainModel.Update.DownloadUpdate(folder.FullName);
         }
     }
 }

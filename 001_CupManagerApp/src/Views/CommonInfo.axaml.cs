@@ -1,5 +1,4 @@
 using Avalonia.Controls;
-using CupManagerApp.Tools;
 
 namespace CupManagerApp.Views;
 

@@ -8,10 +8,8 @@ using Avalonia.Markup.Xaml;
 using Avalonia.Controls.Shapes;
 using CommunityToolkit.Mvvm.Messaging;
 using Avalonia.LogicalTree;
-using CupManagerApp.Core.Messages;
 using CupClient;
 using Avalonia.Controls.Documents;
-using CupObjects.Helpers;
 using Avalonia;
 using Avalonia.Controls.Primitives;
 using Avalonia.Data;
@@ -25,13 +23,6 @@ namespace CupManagerApp.Views
         /// <summary>
         /// Builds the whole edit form in code; every binding path resolves against the DataContext
         /// set from outside, so a renamed view-model property silently leaves its field empty.
-        /// </summary>
-        public CompetitionView()
-        {
-            InitializeComponent();
-        }
-
-        /// <summary>
         /// On Android and iOS the side columns and the label column collapse to zero width, so
         /// labels move onto their own rows above each field.
         /// </summary>

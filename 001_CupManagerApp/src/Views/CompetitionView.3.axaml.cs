@@ -6,6 +6,7 @@ using Avalonia.Data;
 using Avalonia.Layout;
 using CupManagerApp.Controls;
 using CupManagerApp.ViewModels;
+using ReflectionBinding = Avalonia.Data.Binding;
 
 namespace CupManagerApp.Views;
 
@@ -88,4 +89,13 @@ public partial class CompetitionView : UserControl
         datePicker.Bind(CalendarDatePicker.SelectedDateProperty, new ReflectionBinding("JoinDate"));
         return datePicker;
     }
+
+    private static IDataTemplate CreateCompetitionTypeTemplate() => new FuncDataTemplate<object>((_, _) => CreateValueText());
+    private static IDataTemplate CreateAgeClassTemplate() => new FuncDataTemplate<object>((_, _) => CreateNameText());
+    private static IDataTemplate CreateExcludeCompetitionTemplate() => new FuncDataTemplate<object>((_, _) => CreateExcludeCheckBox());
+    private static IDataTemplate CreateGroupTemplate() => new FuncDataTemplate<object>((_, _) => CreateGroupView());
+    private static IDataTemplate CreateTeamCellTemplate() => new FuncDataTemplate<object>((_, _) => CreateTeamNameText());
+    private static IDataTemplate CreateTeamEditTemplate() => new FuncDataTemplate<object>((_, _) => CreateTeamComboBox());
+    private static IDataTemplate CreateRegistrationDateCellTemplate() => new FuncDataTemplate<object>((_, _) => CreateJoinDateText());
+    private static IDataTemplate CreateRegistrationDateEditTemplate() => new FuncDataTemplate<object>((_, _) => CreateJoinDatePicker());
 }

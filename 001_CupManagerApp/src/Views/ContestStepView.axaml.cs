@@ -11,7 +11,7 @@ public partial class ContestStepView : UserControl
     /// refreshes all fields.
     /// </summary>
     public static readonly StyledProperty<CompetitionStepResult?> StepResultProperty =
-        AvaloniaProperty.Register<ContestGroupView, CompetitionStepResult?>(nameof(StepResult));
+        AvaloniaProperty.Register<ContestStepView, CompetitionStepResult?>(nameof(StepResult));
 
     public ContestStepView()
     {

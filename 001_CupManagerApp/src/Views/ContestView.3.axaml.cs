@@ -4,7 +4,6 @@ using Avalonia.Input;
 using Avalonia.Interactivity;
 using Avalonia.VisualTree;
 using CupClient;
-using CupManagerApp.Models;
 using CupManagerApp.ViewModels;
 using CupObjects;
 using System;

@@ -1,6 +1,7 @@
 using Avalonia;
 using Avalonia.Controls;
 using Avalonia.Input;
+using Avalonia.Controls.Templates;
 using Avalonia.Interactivity;
 
 namespace CupManagerApp.Views
@@ -18,6 +19,13 @@ namespace CupManagerApp.Views
             // Layout is restored after InitializeComponent, since dgMembers exists only from then
             // on.
             Extends.LoadConfig(dgMembers, "ContestView_Members");
+            foreach (var col in dgMembers.Columns)
+            {
+                var item = BuildColumnMenuItem();
+                item.DataContext = col;
+                miColumns.Items.Add(item);
+            }
+            icHighestValue.ItemTemplate = new FuncDataTemplate<ViewModels.ContestViewModel.HighestValueContestMember>((m, ns) => BuildResultEntry());
             Unloaded += ContestView_Unloaded;
         }
 

@@ -10,18 +10,45 @@ using Avalonia.Interactivity;
 using Avalonia.Layout;
 using Avalonia.Markup.Xaml;
 using Avalonia.Markup.Xaml.MarkupExtensions;
+using Avalonia.Markup.Xaml.XamlIl.Runtime;
 using Avalonia.Media;
 using Avalonia.Platform;
 using CupManagerApp.ViewModels;
 using CupObjects;
+using ReflectionBinding = Avalonia.Data.Binding;
 
 namespace CupManagerApp.Views;
 
 public partial class CupView : UserControl
 {
+	private static readonly FuncDataTemplate<object> NameItemTemplate = new FuncDataTemplate<object>((item, scope) =>
+	{
+		var text = new TextBlock();
+		// Resolved by reflection against each item at runtime, so any type exposing Name
+		// works.
+		text.Bind(TextBlock.TextProperty, new ReflectionBinding("Name"));
+		return text;
+	});
+
 	public CupView()
 	{
 		InitializeComponent();
+		// DataContext stays null if MainModelS is unset when constructed.
+		DataContext = ViewModelBase.MainModelS?.CupModel;
+	}
+
+	/// <summary>
+	/// The view has no XAML; its layout is built in code, with the service provider the XAML loader
+	/// would pass so OnFormFactor can tell mobile from desktop.
+	/// </summary>
+	private void InitializeComponent()
+	{
+		PopulateLayout(XamlIlRuntimeHelpers.CreateRootServiceProviderV3(null), this);
+	}
+
+	private static Control BuildCustomerItem(IServiceProvider serviceProvider)
+	{
+		return NameItemTemplate.Build(null);
 	}
 
 	/// <summary>

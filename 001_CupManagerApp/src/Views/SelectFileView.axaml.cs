@@ -72,12 +72,13 @@ namespace CupManagerApp.Views
                 }
                 var file = File;
 
-                // Without a bound file, a server record for the current cup's customer is created
-                // first so the upload has an ID to target.
+                // Without a bound file, a server record for the current cup's customer (or, before
+                // any cup is chosen, the customer of the cup being created) is created first so the
+                // upload has an ID to target.
                 if (file == null)
                 {
                     file = new Files();
-                    file.CustomerID = ViewModelBase.MainModelS.CurrentCup.CustomerID;
+                    file.CustomerID = (ViewModelBase.MainModelS.CurrentCup ?? ViewModelBase.MainModelS.CupModel.FormCup).CustomerID;
                     file = await ViewModelBase.Client.CreateFile(file);
                 }
                 if (ViewModelBase.Client.UploadFile(file.ID, files.First().Path.LocalPath))

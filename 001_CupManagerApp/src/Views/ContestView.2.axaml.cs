@@ -1,7 +1,0 @@
-using Avalonia.Controls;
-
-namespace CupManagerApp.Views;
-
-public partial class ContestView : UserControl
-{
-}

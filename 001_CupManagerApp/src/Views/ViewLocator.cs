@@ -1,0 +1,30 @@
+using System;
+using Avalonia.Controls;
+using Avalonia.Controls.Templates;
+using CupManagerApp.ViewModels;
+
+namespace CupManagerApp.Views
+{
+    /// <summary>
+    /// Finds the view of a view model by name: CupManagerApp.ViewModels.XViewModel becomes
+    /// CupManagerApp.Views.XView.
+    /// </summary>
+    public class ViewLocator : IDataTemplate
+    {
+        public Control Build(object data)
+        {
+            var name = data.GetType().FullName.Replace("ViewModel", "View");
+            var type = Type.GetType(name);
+            if (type != null)
+            {
+                return (Control)Activator.CreateInstance(type);
+            }
+            return new TextBlock { Text = "Ansicht nicht gefunden: " + name };
+        }
+
+        public bool Match(object data)
+        {
+            return data is ViewModelBase;
+        }
+    }
+}

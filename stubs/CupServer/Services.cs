@@ -310,6 +310,11 @@ namespace CupServer
             }
             else
             {
+                // A list sent as null is left as stored: the program sends only the record itself so.
+                foreach (var p in o.GetType().GetProperties().Where(p => p.CanWrite && typeof(IEnumerable<CupObject>).IsAssignableFrom(p.PropertyType) && p.GetValue(o) == null))
+                {
+                    p.SetValue(o, p.GetValue(old));
+                }
                 records[records.IndexOf(old)] = o;
             }
             Stamp(o, old, user.ID);

@@ -9,20 +9,20 @@ namespace CupManagerApp.ViewModels
     public class ComboBoxDataItem
     {
         public string Key { get; }
-        public string Text { get; }
+        public string Value { get; }
         public int KeyAsInt => int.Parse(Key);
 
         public ComboBoxDataItem(string key, string text)
         {
             Key = key;
-            Text = text;
+            Value = text;
         }
 
         public ComboBoxDataItem(int key, string text) : this(key.ToString(), text)
         {
         }
 
-        public override string ToString() => Text;
+        public override string ToString() => Value;
     }
 
     public class ComboBoxDataItems : ObservableCollection<ComboBoxDataItem>

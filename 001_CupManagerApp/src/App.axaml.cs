@@ -32,6 +32,7 @@ namespace CupManagerApp
                 var model = CreateMainViewModel(desktop.Args ?? new string[0]);
                 var window = new MainWindow { DataContext = model };
                 window.Opened += (s, e) => model.SearchUpdate();
+                window.Closed += (s, e) => model.CloseInfoWindow();
                 desktop.MainWindow = window;
             }
             base.OnFrameworkInitializationCompleted();
@@ -43,7 +44,7 @@ namespace CupManagerApp
         /// </summary>
         public static MainViewModel CreateMainViewModel(string[] args)
         {
-            ViewModelBase.ConfigS = Config.LoadConfig(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "PELLERIX", "CupManager", "config.xml"));
+            ViewModelBase.ConfigS = Config.LoadConfig(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create), "PELLERIX", "CupManager", "config.xml"));
             Updater.ServiceAddress = GetArg(args, "--update-service");
             return new MainViewModel { Server = GetArg(args, "--server") };
         }

@@ -330,6 +330,7 @@ namespace CupManagerApp.ViewModels
                     timerStart = DateTime.UtcNow;
                 }
                 OnPropertyChanged(nameof(TimerRunning));
+                OnPropertyChanged(nameof(CountDownTime));
             }
         }
         /// <summary>

@@ -750,6 +750,7 @@ namespace CupManagerApp.ViewModels
         public async void LogoutAction()
         {
             await Client.Logout();
+            CloseInfoWindow();
             CurrentUser = null;
             SessionID = null;
             CurrentCup = null;

@@ -1,0 +1,75 @@
+using Avalonia;
+using Avalonia.Headless;
+using Avalonia.Threading;
+using Avalonia.VisualTree;
+using CupManagerApp;
+using CupManagerApp.ViewModels;
+using CupManagerApp.Views;
+using Xunit;
+
+[assembly: AvaloniaTestApplication(typeof(CupManager.Tests.TestApp))]
+
+namespace CupManager.Tests
+{
+    /// <summary>
+    /// The program's App on the headless platform, and the program's start against the stand-in.
+    /// </summary>
+    public static class TestApp
+    {
+        // The config file lives under LocalApplicationData, which is $XDG_DATA_HOME on Linux: the
+        // tests get their own, emptied at every start, so the user's config stays untouched. It must
+        // exist: GetFolderPath answers "" for a missing folder and the file would land in the cwd.
+        private static readonly string DataHome = Path.Combine(AppContext.BaseDirectory, "LocalApplicationData");
+
+        public static AppBuilder BuildAvaloniaApp() => AppBuilder.Configure<App>().UseHeadless(new AvaloniaHeadlessPlatformOptions());
+
+        /// <summary>
+        /// Builds the MainViewModel as the program does and shows it in a MainWindow.
+        /// </summary>
+        public static MainViewModel Start(StandInServer server, bool keepConfig = false)
+        {
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", DataHome);
+            if (!keepConfig && Directory.Exists(DataHome))
+            {
+                Directory.Delete(DataHome, true);
+            }
+            Directory.CreateDirectory(DataHome);
+            var model = App.CreateMainViewModel(new[] { "--server", server.Url, "--update-service", server.UpdateService });
+            new MainWindow { DataContext = model }.Show();
+            return model;
+        }
+
+        /// <summary>
+        /// Logs in through the login view's command and waits for the cup selection with its cups.
+        /// </summary>
+        public static async Task Login(MainViewModel model, string username = "admin", string password = "admin")
+        {
+            model.LoginModel.Username = username;
+            model.LoginModel.Password = password;
+            model.LoginModel.LoginCommand.Execute(null);
+            await Until(() => model.CurrentView == CupViews.CupSelect && model.CupSelectModel.Cups.Count > 0 && !model.ShowLoading);
+        }
+
+        /// <summary>
+        /// Lets the dispatcher run until the condition holds, at most 10 seconds.
+        /// </summary>
+        public static async Task Until(Func<bool> condition)
+        {
+            for (int i = 0; i < 1000 && !condition(); i++)
+            {
+                await Task.Delay(10);
+                Dispatcher.UIThread.RunJobs();
+            }
+            Assert.True(condition());
+        }
+
+        /// <summary>
+        /// The view the main window shows now.
+        /// </summary>
+        public static T Shown<T>() where T : class
+        {
+            Dispatcher.UIThread.RunJobs();
+            return MainViewModel.MainView.GetVisualDescendants().OfType<T>().FirstOrDefault();
+        }
+    }
+}

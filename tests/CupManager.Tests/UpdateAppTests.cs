@@ -1,0 +1,39 @@
+using Avalonia.Controls;
+using Avalonia.Headless.XUnit;
+using Avalonia.Interactivity;
+using CupManagerApp.ViewModels;
+using CupManagerApp.Views;
+using Xunit;
+
+namespace CupManager.Tests
+{
+    [Collection(nameof(StandInServer))]
+    public class UpdateAppTests
+    {
+        private readonly StandInServer _server;
+
+        public UpdateAppTests(StandInServer server)
+        {
+            _server = server;
+        }
+
+        [AvaloniaFact]
+        public async Task SearchUpdate_NewerVersionAsks_YesOpensTheUpdateViewWhichDownloadsTheFile()
+        {
+            var model = TestApp.Start(_server);
+            model.SearchUpdate();
+            await TestApp.Until(() => model.ModalContent is MessageBoxView);
+            var box = (MessageBoxView)model.ModalContent;
+            Assert.Contains("Update", box.FindControl<TextBlock>("txtMessage").Text);
+            box.FindControl<StackPanel>("pnlButtons").Children.OfType<Button>().Single(b => (string)b.Content == "Ja").RaiseEvent(new RoutedEventArgs(Button.ClickEvent));
+            await TestApp.Until(() => model.CurrentView == CupViews.Update && model.ModalContent == null);
+            var window = TopLevel.GetTopLevel(TestApp.Shown<UpdateView>());
+            Assert.Equal(CupViews.Login, model.UpdateModel.PreviousView);
+            // The view starts the download itself into the data folder; it ends with the window closing.
+            await TestApp.Until(() => !window.IsVisible);
+            var file = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "PELLERIX", "CupManager", "CupManagerUpdate-1.0.4.0.txt");
+            Assert.Equal(File.ReadAllBytes(Path.Combine(AppContext.BaseDirectory, "Updates", "CupManagerUpdate-1.0.4.0.txt")), File.ReadAllBytes(file));
+            Assert.Equal(100, model.UpdateModel.Progress);
+        }
+    }
+}

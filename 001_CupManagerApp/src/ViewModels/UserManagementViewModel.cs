@@ -142,6 +142,8 @@ namespace CupManagerApp.ViewModels
             {
                 await ShowMessageBoxError("Benutzergruppen", "Die Benutzergruppen konnte nicht geladen werden." + (string.IsNullOrWhiteSpace(Client.LastError) ? "" : "\r\n" + Client.LastError));
             }
+            // The user form offers the groups of the shared list, so that list follows the changes.
+            await MainModel.LoadUserGroups(null);
 
             // Turned off even when a load failed, so the lists return to normal change
             // notification.

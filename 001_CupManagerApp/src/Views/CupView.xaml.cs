@@ -193,7 +193,7 @@ public partial class CupView : UserControl
 		// CommonInfo is bound to FormCup itself rather than the view model, and it is hidden while
 		// FormCup.IsNewObject is true.
 		commonInfo.Bind(StyledElement.DataContextProperty, new ReflectionBinding("FormCup"));
-		commonInfo.Bind(Visual.IsVisibleProperty, new ReflectionBinding("FormCup.IsNewObject") { Converter = BoolConverters.Not });
+		commonInfo.Bind(Visual.IsVisibleProperty, new ReflectionBinding("IsNewObject") { Converter = BoolConverters.Not });
 		// This starts in column 0 and spans every visible column: 2 on mobile, 3 on desktop.
 		Place(grid, commonInfo, Pick(13, 7), 0, Pick(2, 3));
 

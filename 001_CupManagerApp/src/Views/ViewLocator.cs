@@ -17,7 +17,11 @@ namespace CupManagerApp.Views
             var type = Type.GetType(name);
             if (type != null)
             {
-                return (Control)Activator.CreateInstance(type);
+                var view = (Control)Activator.CreateInstance(type);
+                // A view left behind must not stay bound to its shared view model: its grid would
+                // set SelectedItem back to null when the next view of that model selects a row.
+                view.DetachedFromVisualTree += (s, e) => view.DataContext = null;
+                return view;
             }
             return new TextBlock { Text = "Ansicht nicht gefunden: " + name };
         }

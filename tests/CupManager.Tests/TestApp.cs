@@ -1,5 +1,8 @@
 using Avalonia;
+using Avalonia.Controls;
+using Avalonia.Controls.Platform;
 using Avalonia.Headless;
+using Avalonia.Platform.Storage;
 using Avalonia.Threading;
 using Avalonia.VisualTree;
 using CupManagerApp;
@@ -21,7 +24,17 @@ namespace CupManager.Tests
         // exist: GetFolderPath answers "" for a missing folder and the file would land in the cwd.
         private static readonly string DataHome = Path.Combine(AppContext.BaseDirectory, "LocalApplicationData");
 
-        public static AppBuilder BuildAvaloniaApp() => AppBuilder.Configure<App>().UseHeadless(new AvaloniaHeadlessPlatformOptions());
+        public static AppBuilder BuildAvaloniaApp() => AppBuilder.Configure<App>().UseHeadless(new AvaloniaHeadlessPlatformOptions()).With<IStorageProviderFactory>(new StorageProviderFactory());
+
+        /// <summary>
+        /// The file pickers of the windows shown after a test sets it: headless has none of its own.
+        /// </summary>
+        public static IStorageProvider StorageProvider;
+
+        private class StorageProviderFactory : IStorageProviderFactory
+        {
+            public IStorageProvider CreateProvider(TopLevel topLevel) => StorageProvider;
+        }
 
         /// <summary>
         /// Builds the MainViewModel as the program does and shows it in a MainWindow.

@@ -21,13 +21,13 @@ namespace CupManager.Tests
         public async Task SearchUpdate_NewerVersionAsks_YesOpensTheUpdateViewWhichDownloadsTheFile()
         {
             var model = TestApp.Start(_server);
+            var window = TopLevel.GetTopLevel(MainViewModel.MainView);
             model.SearchUpdate();
             await TestApp.Until(() => model.ModalContent is MessageBoxView);
             var box = (MessageBoxView)model.ModalContent;
             Assert.Contains("Update", box.FindControl<TextBlock>("txtMessage").Text);
             box.FindControl<StackPanel>("pnlButtons").Children.OfType<Button>().Single(b => (string)b.Content == "Ja").RaiseEvent(new RoutedEventArgs(Button.ClickEvent));
             await TestApp.Until(() => model.CurrentView == CupViews.Update && model.ModalContent == null);
-            var window = TopLevel.GetTopLevel(TestApp.Shown<UpdateView>());
             Assert.Equal(CupViews.Login, model.UpdateModel.PreviousView);
             // The view starts the download itself into the data folder; it ends with the window closing.
             await TestApp.Until(() => !window.IsVisible);

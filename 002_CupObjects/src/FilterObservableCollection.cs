@@ -92,9 +92,9 @@ namespace CupObjects
                         // enumerates the source while it is being changed.
                         List<T> data = _dataCollection.ToList();
 
+                        filterRunning = true;
                         await Task.Factory.StartNew(() =>
                         {
-                            filterRunning = true;
                             do
                             {
                                 // A restart request clears partial results so items from the

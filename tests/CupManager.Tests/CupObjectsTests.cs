@@ -47,6 +47,20 @@ namespace CupManager.Tests
         }
 
         [Fact]
+        public async Task ChangesArrivingDuringAPassEndWithTheWholeSource()
+        {
+            var source = new ObservableCollectionEx<int>();
+            var view = new FilterObservableCollection<int>(source, i => true);
+            for (int round = 0; round < 10; round++)
+            {
+                source.Clear();
+                for (int i = 0; i < 60; i++) source.Add(i);
+                await Task.Delay(200);
+                Assert.Equal(60, view.Count);
+            }
+        }
+
+        [Fact]
         public void LargeUpdateHoldsBackEventsAndRaisesOneResetAtTheEnd()
         {
             var list = new ObservableCollectionEx<int>();

@@ -204,7 +204,7 @@ namespace CupManagerApp.ViewModels
             Cup? cup = await Client.GetCup(MainModel.CurrentCup.ID);
             if (cup != null)
             {
-                _members.AddRangeFast(cup.Members);
+                _members.AddRange(cup.Members);
             }
             else
             {

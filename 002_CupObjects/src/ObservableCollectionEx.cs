@@ -42,7 +42,6 @@ namespace CupObjects
             _largeUpdate = true;
             foreach (T item in items) Add(item);
             LargeUpdate = large;
-            if (large) return;
         }
 
         public void Sort(Comparison<T> comparison)

@@ -86,7 +86,7 @@ namespace CupObjects
                     bool needRestart;
                     do
                     {
-                        needRestart = false;
+                        wasRefreshed = false;
                         filtered.Clear();
                         // A fresh snapshot is taken on each outer pass, so the filter never
                         // enumerates the source while it is being changed.
@@ -110,16 +110,11 @@ namespace CupObjects
                                     if (restartFilter) break;
                                 }
                             } while (restartFilter && !wasRefreshed);
-                            filterRunning = false;
-
-                            if (wasRefreshed)
-                            {
-                                needRestart = true;
-                            }
-
-                            wasRefreshed = false;
                         });
+                        // Changes or refresh calls that came after the last check start one more pass.
+                        needRestart = wasRefreshed || restartFilter;
                     } while (needRestart);
+                    filterRunning = false;
                 }
                 else
                 {

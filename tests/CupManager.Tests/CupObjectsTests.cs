@@ -46,17 +46,21 @@ namespace CupManager.Tests
             Assert.Equal(new[] { "Bach", "Baum", "Berg" }, view);
         }
 
-        [Fact]
+        [Avalonia.Headless.XUnit.AvaloniaFact]
         public async Task ChangesArrivingDuringAPassEndWithTheWholeSource()
         {
+            // The program changes its lists on the UI thread, as this test does.
+            Avalonia.Threading.AvaloniaSynchronizationContext.InstallIfNeeded();
             var source = new ObservableCollectionEx<int>();
             var view = new FilterObservableCollection<int>(source, i => true);
             for (int round = 0; round < 10; round++)
             {
                 source.Clear();
-                for (int i = 0; i < 60; i++) source.Add(i);
-                await Task.Delay(200);
-                Assert.Equal(60, view.Count);
+                for (int i = 0; i < 60 + round; i++) source.Add(i);
+                await TestApp.Until(() => view.Count == 60 + round);
+                await Task.Delay(100);
+                Avalonia.Threading.Dispatcher.UIThread.RunJobs();
+                Assert.Equal(source, view);
             }
         }
 

@@ -41,6 +41,8 @@ namespace CupManager.Tests
         /// </summary>
         public static MainViewModel Start(StandInServer server, bool keepConfig = false)
         {
+            // Continuations come back to the UI thread, as in the program, from the first await on.
+            AvaloniaSynchronizationContext.InstallIfNeeded();
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", DataHome);
             if (!keepConfig && Directory.Exists(DataHome))
             {

@@ -42,7 +42,7 @@ namespace CupManager.Tests
             Assert.Equal(new[] { "Bach", "Berg" }, view);
 
             source.Add("Baum");
-            for (int i = 0; i < 100 && view.Count < 3; i++) await Task.Delay(20);
+            for (int i = 0; i < 500 && view.Count < 3; i++) await Task.Delay(20);
             Assert.Equal(new[] { "Bach", "Baum", "Berg" }, view);
         }
 

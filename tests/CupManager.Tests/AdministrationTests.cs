@@ -20,16 +20,6 @@ namespace CupManager.Tests
             _server = server;
         }
 
-        // Logs in as admin and opens the main menu of the demo cup.
-        private async Task<MainViewModel> Menu()
-        {
-            var model = TestApp.Start(_server);
-            await TestApp.Login(model);
-            model.CupSelectModel.SelectedCup = model.CupSelectModel.Cups.Single(c => c.Name == "Demo Cup");
-            model.CupSelectModel.SelectCupCommand.Execute(null);
-            return model;
-        }
-
         private static async Task Answer(MainViewModel model, string text, string button)
         {
             await TestApp.Until(() => model.ModalContent is MessageBoxView);
@@ -42,7 +32,7 @@ namespace CupManager.Tests
         [AvaloniaFact]
         public async Task Users_GroupAndUserInIt_AreSaved_ThenDisabledAndDeleted()
         {
-            var model = await Menu();
+            var model = await TestApp.OpenCup(_server);
             var users = model.UserManagementModel;
             model.MainMenuModel.OpenUserManagementCommand.Execute(null);
             await TestApp.Until(() => users.UserList.Any(u => u.Username == "admin") && !model.ShowLoading);
@@ -110,7 +100,7 @@ namespace CupManager.Tests
         [AvaloniaFact]
         public async Task ChangePassword_MismatchedRepeat_ShowsMessage()
         {
-            var model = await Menu();
+            var model = await TestApp.OpenCup(_server);
             model.EditCurrentUserCommand.Execute(null);
             await TestApp.Until(() => model.CurrentView == CupViews.User);
             model.UserModel.ChangePasswordCommand.Execute(null);
@@ -124,7 +114,7 @@ namespace CupManager.Tests
         [AvaloniaFact]
         public async Task Customers_NewCustomerIsSavedAndFoundBySearch()
         {
-            var model = await Menu();
+            var model = await TestApp.OpenCup(_server);
             var list = model.CustomerManagementModel;
             model.MainMenuModel.OpenCustomersCommand.Execute(null);
             await TestApp.Until(() => list.DataList.Count > 0 && !model.ShowLoading);
@@ -142,7 +132,7 @@ namespace CupManager.Tests
         [AvaloniaFact]
         public async Task AgeClasses_AddedAndDeleted_OnServerAndInTheSharedList()
         {
-            var model = await Menu();
+            var model = await TestApp.OpenCup(_server);
             var list = model.AgeClassesManagementModel;
             model.MainMenuModel.OpenAgeClassesCommand.Execute(null);
             await TestApp.Until(() => !model.ShowLoading);
@@ -165,7 +155,7 @@ namespace CupManager.Tests
         [AvaloniaFact]
         public async Task Members_NewMemberIsSaved_FoundBySearch_AndDisabled()
         {
-            var model = await Menu();
+            var model = await TestApp.OpenCup(_server);
             var list = model.MemberManagementModel;
             model.MainMenuModel.OpenMemberManagementCommand.Execute(null);
             await TestApp.Until(() => !model.ShowLoading);
@@ -188,7 +178,7 @@ namespace CupManager.Tests
         public async Task ChangeLog_LoadsWhenOpened_AndListsAChange()
         {
             await (await _server.Login()).CreateCustomer(new Customer { Name = _name });
-            var model = await Menu();
+            var model = await TestApp.OpenCup(_server);
             model.MainMenuModel.OpenChangeLogCommand.Execute(null);
             Assert.NotNull(TestApp.Shown<ChangeLogView>());
             await TestApp.Until(() => model.ChangeLogModel.Logs.Any(l => l.ObjName == _name) && !model.ShowLoading);

@@ -59,10 +59,7 @@ namespace CupManager.Tests
         [AvaloniaFact]
         public async Task SelectCup_OpensTheMenuForThatCup()
         {
-            var model = TestApp.Start(_server);
-            await TestApp.Login(model);
-            model.CupSelectModel.SelectedCup = model.CupSelectModel.Cups.Single(c => c.Name == "Demo Cup");
-            model.CupSelectModel.SelectCupCommand.Execute(null);
+            var model = await TestApp.OpenCup(_server);
             Assert.Equal(CupViews.Menu, model.CurrentView);
             Assert.Equal("Demo Cup", model.CurrentCup.Name);
             Assert.NotNull(TestApp.Shown<MainMenuView>());

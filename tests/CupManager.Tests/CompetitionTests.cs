@@ -41,10 +41,7 @@ namespace CupManager.Tests
 
         private async Task<MainViewModel> OpenCompetitions()
         {
-            var model = TestApp.Start(_server);
-            await TestApp.Login(model);
-            model.CupSelectModel.SelectedCup = model.CupSelectModel.Cups.Single(c => c.Name == "Demo Cup");
-            model.CupSelectModel.SelectCupCommand.Execute(null);
+            var model = await TestApp.OpenCup(_server);
             model.MainMenuModel.OpenCompetitionsCommand.Execute(null);
             await TestApp.Until(() => !model.ShowLoading && TestApp.Shown<CompetitionsView>() != null);
             return model;

@@ -34,10 +34,7 @@ namespace CupManager.Tests
                 await client.AddCupMember(new CupMember { CupID = 2, MemberID = m[^1].ID, StartNumber = 499 + m.Count, ReadyToStart = ready, FirstName = first, Name = tag, Club = "RV " + tag });
             }
             var comp = await Comp(client, type, m);
-            var model = TestApp.Start(_server);
-            await TestApp.Login(model);
-            model.CupSelectModel.SelectedCup = model.CupSelectModel.Cups.Single(c => c.ID == 2);
-            model.CupSelectModel.SelectCupCommand.Execute(null);
+            var model = await TestApp.OpenCup(_server);
             return (client, m.ToArray(), comp, model);
         }
 

@@ -42,15 +42,6 @@ namespace CupManager.Tests
             };
         }
 
-        private async Task<MainViewModel> OpenCup(int id)
-        {
-            var model = TestApp.Start(_server);
-            await TestApp.Login(model);
-            model.CupSelectModel.SelectedCup = model.CupSelectModel.Cups.Single(c => c.ID == id);
-            model.CupSelectModel.SelectCupCommand.Execute(null);
-            return model;
-        }
-
         private static Task<Cup> NewCup(CupClient.Client client, string name) => client.CreateCup(new Cup { CustomerID = 1, Name = name + " " + Guid.NewGuid() });
 
         private static async Task<CupView> ShownCupView(MainViewModel model)
@@ -124,7 +115,7 @@ namespace CupManager.Tests
             File.WriteAllBytes(Picker.Source, bytes);
             var client = await _server.Login();
             var cup = await NewCup(client, "Datei Cup");
-            var model = await OpenCup(cup.ID);
+            var model = await TestApp.OpenCup(_server, cup.ID);
 
             model.MainMenuModel.EditCupCommand.Execute(null);
             Click(await ShownTenderFile(model), "btSelect");
@@ -152,7 +143,7 @@ namespace CupManager.Tests
             var client = await _server.Login();
             var cup = await NewCup(client, "Nenn Cup");
             var member = await client.CreateMember(new Member { FirstName = "Mia", Name = "Nennung" + Guid.NewGuid(), Birth = new DateTime(2012, 3, 4) });
-            var model = await OpenCup(cup.ID);
+            var model = await TestApp.OpenCup(_server, cup.ID);
             var list = model.CupMemberManagementModel;
             model.MainMenuModel.OpenCupMemberManagementCommand.Execute(null);
             await TestApp.Until(() => !model.ShowLoading && TestApp.Shown<CupMemberManagementView>() != null);
@@ -188,7 +179,7 @@ namespace CupManager.Tests
             var client = await _server.Login();
             var cup = await NewCup(client, "Abschluss Cup");
             await client.CreateCompetition(new Competition { CupID = cup.ID, AgeClassID = 3, Name = "Springen", IsFinished = true });
-            var model = await OpenCup(cup.ID);
+            var model = await TestApp.OpenCup(_server, cup.ID);
             model.MainMenuModel.OpenContestCommand.Execute(null);
             await Yes(model);
             await TestApp.Until(() => model.CurrentView == CupViews.Menu && !model.ShowLoading);

@@ -66,6 +66,19 @@ namespace CupManager.Tests
         }
 
         /// <summary>
+        /// Starts the program, logs in as admin and selects the cup of that ID (2 is the seed's
+        /// "Demo Cup"), which opens its main menu.
+        /// </summary>
+        public static async Task<MainViewModel> OpenCup(StandInServer server, int id = 2)
+        {
+            var model = Start(server);
+            await Login(model);
+            model.CupSelectModel.SelectedCup = model.CupSelectModel.Cups.Single(c => c.ID == id);
+            model.CupSelectModel.SelectCupCommand.Execute(null);
+            return model;
+        }
+
+        /// <summary>
         /// Lets the dispatcher run until the condition holds, at most 10 seconds.
         /// </summary>
         public static async Task Until(Func<bool> condition)

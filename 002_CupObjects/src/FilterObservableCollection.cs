@@ -83,7 +83,7 @@ namespace CupObjects
 
                 if (filterActive)
                 {
-                    bool needRestart;
+                    filterRunning = true;
                     do
                     {
                         wasRefreshed = false;
@@ -92,7 +92,6 @@ namespace CupObjects
                         // enumerates the source while it is being changed.
                         List<T> data = _dataCollection.ToList();
 
-                        filterRunning = true;
                         await Task.Factory.StartNew(() =>
                         {
                             do
@@ -112,8 +111,7 @@ namespace CupObjects
                             } while (restartFilter && !wasRefreshed);
                         });
                         // Changes or refresh calls that came after the last check start one more pass.
-                        needRestart = wasRefreshed || restartFilter;
-                    } while (needRestart);
+                    } while (wasRefreshed || restartFilter);
                     filterRunning = false;
                 }
                 else

@@ -90,29 +90,45 @@ namespace CupManager.Tests
         [AvaloniaFact]
         public async Task Judging_ResultsOfThreeEntrantsComeBackRankedInTheEvaluation_DisqualifiedLast()
         {
-            var (_, m, comp, model) = await Day(CompetitionTypes.Points, true, "Anna", "Bert", "Cora");
-            var contest = await OpenContest(model, comp);
-            foreach (var (member, points) in m.Zip(new[] { 6, 9, 7.5 }))
+            var (client, m, comp, model) = await Day(CompetitionTypes.Points, true, "Anna", "Bert", "Cora");
+            // The first competition is finished with the disqualified entrant on screen, the second
+            // after closing and opening it again, with no entrant selected.
+            var comps = new[] { comp, await Comp(client, CompetitionTypes.Points, m) };
+            foreach (var c in comps)
             {
-                await Go(model, contest.NextMemberCommand, member);
-                contest.Result.GroupResults[0].StepResults[0].Points = points;
-            }
-            await Go(model, contest.PreviousMemberCommand, m[1]);
-            contest.DisqualifyCommand.Execute(null);
+                var contest = await OpenContest(model, c);
+                foreach (var (member, points) in m.Zip(new[] { 6, 9, 7.5 }))
+                {
+                    await Go(model, contest.NextMemberCommand, member);
+                    contest.Result.GroupResults[0].StepResults[0].Points = points;
+                }
+                await Go(model, contest.PreviousMemberCommand, m[1]);
+                contest.DisqualifyCommand.Execute(null);
+                if (c != comp)
+                {
+                    contest.CloseViewCommand.Execute(null);
+                    await OpenContest(model, c);
+                    Assert.Null(contest.Result);
+                }
 
-            contest.FinishCommand.Execute(null);
-            await TestApp.Until(() => model.ModalContent is MessageBoxView);
-            ((MessageBoxView)model.ModalContent).FindControl<StackPanel>("pnlButtons").Children.OfType<Button>()
-                .Single(b => (string)b.Content == "Ja").RaiseEvent(new RoutedEventArgs(Button.ClickEvent));
-            await TestApp.Until(() => model.CurrentView == CupViews.SelectContest);
+                contest.FinishCommand.Execute(null);
+                await TestApp.Until(() => model.ModalContent is MessageBoxView);
+                ((MessageBoxView)model.ModalContent).FindControl<StackPanel>("pnlButtons").Children.OfType<Button>()
+                    .Single(b => (string)b.Content == "Ja").RaiseEvent(new RoutedEventArgs(Button.ClickEvent));
+                await TestApp.Until(() => model.CurrentView == CupViews.SelectContest);
+                Assert.True((await client.GetCompetition(c.ID)).IsFinished);
+            }
 
             model.MainMenuModel.OpenEvaluationCommand.Execute(null);
             var eval = model.EvaluationModel;
-            await TestApp.Until(() => !model.ShowLoading && eval.CompetitionEvaluations.Any(c => c.Competition.ID == comp.ID));
+            await TestApp.Until(() => !model.ShowLoading && comps.All(x => eval.CompetitionEvaluations.Any(c => c.Competition.ID == x.ID)));
             Assert.NotNull(TestApp.Shown<EvaluationView>());
             (int, int?, string, string, string, string) Row(int place, int i, string result) => (place, 500 + i, m[i].FullName, m[i].Club, "Pferd " + m[i].FirstName, result);
-            Assert.Equal(new[] { Row(1, 2, 7.5.ToString("0.0")), Row(2, 0, 6.0.ToString("0.0")), Row(3, 1, "Disqualifiziert") },
-                eval.CompetitionEvaluations.Single(c => c.Competition.ID == comp.ID).EvaluationRows.Select(r => (r.Place, r.StartNumber, r.Name, r.Club, r.Horse, r.DisplayResult)));
+            foreach (var x in comps)
+            {
+                Assert.Equal(new[] { Row(1, 2, 7.5.ToString("0.0")), Row(2, 0, 6.0.ToString("0.0")), Row(3, 1, "Disqualifiziert") },
+                    eval.CompetitionEvaluations.Single(c => c.Competition.ID == x.ID).EvaluationRows.Select(r => (r.Place, r.StartNumber, r.Name, r.Club, r.Horse, r.DisplayResult)));
+            }
         }
 
         [AvaloniaFact]

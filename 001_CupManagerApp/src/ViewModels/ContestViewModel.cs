@@ -563,6 +563,7 @@ namespace CupManagerApp.ViewModels
             SelectedMember = null;
             SelectedTeam = null;
             Result = null;
+            changedResults.Clear();
 
             // LargeUpdate is held during the bulk fill and released at the end. It is released
             // even when loading fails.

@@ -94,6 +94,8 @@ namespace CupManager.Tests
             form.ChangePasswordCommand.Execute(null);
             await TestApp.Until(() => model.CurrentView == CupViews.User && !model.ShowLoading);
             Assert.Equal("neu", model.Config.PasswordText);
+            model.UserModel.SaveCommand.Execute(null);
+            await TestApp.Until(() => model.CurrentView == CupViews.CupSelect && !model.ShowLoading);
             Assert.True((await new CupClient.Client(_server.Url, false).Login(_name, "neu")).Result > 0);
         }
 

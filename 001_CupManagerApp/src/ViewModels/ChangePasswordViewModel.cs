@@ -81,6 +81,11 @@ namespace CupManagerApp.ViewModels
                     Config.PasswordText = NewPassword;
                     Config.SaveConfig();
                 }
+                // The user form this returns to holds the new password, so saving it keeps that one.
+                if (MainModel.UserModel.IsOwnUser)
+                {
+                    MainModel.UserModel.FormUser.Password = NewPassword;
+                }
                 LoadData();
                 MainModel.CurrentView = PreviousView;
             }

@@ -46,8 +46,13 @@ namespace CupManagerApp
                     var item = cfg.Columns.Where((a) => a.Key == ckey).FirstOrDefault();
                     if (item != null)
                     {
-                        // Only visibility is restored; the saved width is ignored here.
+                        // Visibility and width are restored; a hidden column is stored with
+                        // width 0 and keeps its width.
                         col.IsVisible = item.Visible == 1;
+                        if (item.Width > 0)
+                        {
+                            col.Width = new DataGridLength(item.Width);
+                        }
                     }
                     i++;
                 }

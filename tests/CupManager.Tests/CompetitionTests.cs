@@ -4,6 +4,7 @@ using Avalonia.Headless.XUnit;
 using Avalonia.Interactivity;
 using Avalonia.LogicalTree;
 using Avalonia.Platform.Storage;
+using CupManagerApp;
 using CupManagerApp.Controls;
 using CupManagerApp.ViewModels;
 using CupManagerApp.Views;
@@ -141,6 +142,19 @@ namespace CupManager.Tests
             Assert.Equal("Finale", updated.Groups[1].Name);
             Assert.Empty(updated.Teams);
             Assert.Empty(updated.Members);
+        }
+
+        [AvaloniaFact]
+        public void GridLayout_WidenedColumnKeepsItsWidthInAFreshGrid()
+        {
+            TestApp.Start(_server);
+            DataGrid Grid() => new DataGrid { Columns = { new DataGridTextColumn { Header = "Name" }, new DataGridTextColumn { Header = "Altersklasse", Width = new DataGridLength(80) } } };
+            var grid = Grid();
+            grid.Columns[1].Width = new DataGridLength(230);
+            grid.SaveConfig("CompetitionsView");
+            var fresh = Grid();
+            fresh.LoadConfig("CompetitionsView");
+            Assert.Equal(230, fresh.Columns[1].Width.Value);
         }
 
         [AvaloniaFact]

@@ -39,14 +39,14 @@ namespace CupManagerApp
         }
 
         /// <summary>
-        /// Loads the config and reads --server and --update-service before the main model is
-        /// built, since its child view models read the config in their constructors.
+        /// Loads the config and reads --server, --web-server and --update-service before the main
+        /// model is built, since its child view models read the config in their constructors.
         /// </summary>
         public static MainViewModel CreateMainViewModel(string[] args)
         {
             ViewModelBase.ConfigS = Config.LoadConfig(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create), "PELLERIX", "CupManager", "config.xml"));
             Updater.ServiceAddress = GetArg(args, "--update-service");
-            return new MainViewModel { Server = GetArg(args, "--server") };
+            return new MainViewModel { Server = GetArg(args, "--server"), WebServer = GetArg(args, "--web-server") };
         }
 
         private static string GetArg(string[] args, string name)

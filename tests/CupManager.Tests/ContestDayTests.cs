@@ -66,6 +66,14 @@ namespace CupManager.Tests
             await TestApp.Until(() => model.ContestModel.Result?.MemberID == to.ID && !model.ShowLoading);
         }
 
+        // Presses a button of the message box on screen.
+        private static async Task Answer(MainViewModel model, string button)
+        {
+            await TestApp.Until(() => model.ModalContent is MessageBoxView);
+            ((MessageBoxView)model.ModalContent).FindControl<StackPanel>("pnlButtons").Children.OfType<Button>()
+                .Single(b => (string)b.Content == button).RaiseEvent(new RoutedEventArgs(Button.ClickEvent));
+        }
+
         [AvaloniaFact]
         public async Task Registration_MovingOffAnEditedEntrantSavesReadyFeeAndHeight()
         {
@@ -112,9 +120,7 @@ namespace CupManager.Tests
                 }
 
                 contest.FinishCommand.Execute(null);
-                await TestApp.Until(() => model.ModalContent is MessageBoxView);
-                ((MessageBoxView)model.ModalContent).FindControl<StackPanel>("pnlButtons").Children.OfType<Button>()
-                    .Single(b => (string)b.Content == "Ja").RaiseEvent(new RoutedEventArgs(Button.ClickEvent));
+                await Answer(model, "Ja");
                 await TestApp.Until(() => model.CurrentView == CupViews.SelectContest);
                 Assert.True((await client.GetCompetition(c.ID)).IsFinished);
             }
@@ -191,6 +197,73 @@ namespace CupManager.Tests
             Assert.Equal(8, contest.Result.GroupResults[0].StepResults[0].Points);
             await Go(model, contest.NextMemberCommand, m[1]);
             Assert.Equal(8, (await client.GetCompetition(comp.ID)).Results.Single().GroupResults[0].StepResults[0].Points);
+        }
+
+        [AvaloniaFact]
+        public async Task Judging_ClearingAnEditedStoredResult_SavingOneDeletedMeanwhileShowsAnError()
+        {
+            var (client, m, comp, model) = await Day(CompetitionTypes.Points, true, "Anna", "Bert");
+            var contest = await OpenContest(model, comp);
+            await Go(model, contest.NextMemberCommand, m[0]);
+            contest.Result.GroupResults[0].StepResults[0].Points = 6;
+            await Go(model, contest.NextMemberCommand, m[1]);
+            contest.Result.GroupResults[0].StepResults[0].Points = 7;
+            await Go(model, contest.PreviousMemberCommand, m[0]);
+
+            // An edited stored result is cleared: a fresh one follows, and nothing is sent for the deleted one.
+            contest.Result.GroupResults[0].StepResults[0].Points = 8;
+            contest.ClearResultCommand.Execute(null);
+            await Answer(model, "Ja");
+            await TestApp.Until(() => contest.Result.IsNewObject && !model.ShowLoading);
+            Assert.Null(model.ModalContent);
+            Assert.Null(contest.Result.GroupResults[0].StepResults[0].Points);
+
+            // Bert's result is deleted elsewhere; saving an edit of it is refused, and the program says so.
+            await Go(model, contest.NextMemberCommand, m[1]);
+            Assert.True(await client.DeleteCompetitionResult(contest.Result.ID));
+            contest.Result.GroupResults[0].StepResults[0].Points = 9;
+            contest.PreviousMemberCommand.Execute(null);
+            await Answer(model, "OK");
+            Assert.Empty((await client.GetCompetition(comp.ID)).Results);
+        }
+
+        [AvaloniaFact]
+        public async Task Judging_HighestValue_MovingOnSavesEachNewResultOnce_ARefusedOneShowsAnError()
+        {
+            var (client, m, comp, model) = await Day(CompetitionTypes.HighestValue, true, "Anna", "Bert");
+            var contest = await OpenContest(model, comp);
+            await TestApp.Until(() => contest.Results.Count == 2 && !model.ShowLoading);
+            contest.Results[0].GroupResults[0].StepResults[0].ValueReached = true;
+            contest.SelectedMember = contest.FilteredMembers[1];
+            await TestApp.Until(() => !model.ShowLoading && contest.Results.All(r => !r.IsNewObject));
+            Assert.Equal(2, (await client.GetCompetition(comp.ID)).Results.Count);
+
+            Assert.True(await client.DeleteCompetitionResult(contest.Results[1].ID));
+            contest.Results[0].GroupResults[0].StepResults[0].ValueReached = false;
+            contest.Results[1].GroupResults[0].StepResults[0].ValueReached = true;
+            contest.SelectedMember = contest.FilteredMembers[0];
+            await Answer(model, "OK");
+            Assert.False((await client.GetCompetition(comp.ID)).Results.Single().GroupResults[0].StepResults[0].ValueReached);
+        }
+
+        [AvaloniaFact]
+        public async Task Judging_ACompetitionDeletedMeanwhileLeavesNoneOpen()
+        {
+            var (client, m, comp, model) = await Day(CompetitionTypes.Points, true, "Anna");
+            var other = await Comp(client, CompetitionTypes.Points, m);
+            var contest = await OpenContest(model, comp);
+            contest.CloseViewCommand.Execute(null);
+            var select = model.SelectContestModel;
+            model.MainMenuModel.OpenContestCommand.Execute(null);
+            await TestApp.Until(() => !model.ShowLoading && select.FilteredList.Any(c => c.ID == other.ID));
+
+            Assert.True(await client.DeleteCompetition(other.ID));
+            select.SelectedItem = select.FilteredList.Single(c => c.ID == other.ID);
+            select.SelectCommand.Execute(null);
+            await Answer(model, "OK");
+            await TestApp.Until(() => !model.ShowLoading);
+            Assert.Null(contest.FormCompetition);
+            Assert.False(contest.CanFinish);
         }
     }
 }

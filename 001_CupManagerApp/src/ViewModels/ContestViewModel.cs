@@ -564,6 +564,7 @@ namespace CupManagerApp.ViewModels
             SelectedTeam = null;
             Result = null;
             changedResults.Clear();
+            FormCompetition = null;
 
             // LargeUpdate is held during the bulk fill and released at the end. It is released
             // even when loading fails.
@@ -698,9 +699,8 @@ namespace CupManagerApp.ViewModels
                                 s.PropertyChanged -= Sr_PropertyChanged;
                             }
                         }
-                        // This saves the whole set once for each old result. After the first save
-                        // changedResults is no longer read as empty here, so later calls resend
-                        // whatever is still marked as changed.
+                        // The first call saves the whole set and empties changedResults, so the
+                        // calls for the other old results find nothing left to save.
                         if (!reload)
                         {
                             await SaveAction();
@@ -1079,7 +1079,7 @@ namespace CupManagerApp.ViewModels
                         {
                             if (a.Disqualified)
                             {
-                                return 1;
+                                return b.Disqualified ? 0 : 1;
                             }
                             if (b.Disqualified)
                             {
@@ -1094,7 +1094,7 @@ namespace CupManagerApp.ViewModels
                         {
                             if (a.Disqualified)
                             {
-                                return 1;
+                                return b.Disqualified ? 0 : 1;
                             }
                             if (b.Disqualified)
                             {
@@ -1108,7 +1108,7 @@ namespace CupManagerApp.ViewModels
                         {
                             if (a.Disqualified)
                             {
-                                return 1;
+                                return b.Disqualified ? 0 : 1;
                             }
                             if (b.Disqualified)
                             {
@@ -1127,7 +1127,7 @@ namespace CupManagerApp.ViewModels
                         {
                             if (a.Disqualified)
                             {
-                                return 1;
+                                return b.Disqualified ? 0 : 1;
                             }
                             if (b.Disqualified)
                             {
@@ -1323,8 +1323,8 @@ namespace CupManagerApp.ViewModels
         /// The highest-value modes save all new results in one create call and the changed ones in
         /// one update call. Other modes save only the current Result. Each item the server returns
         /// replaces the local copy in FormCompetition.Results, and its object links and the member
-        /// or team flags are rebuilt. changedResults is not cleared here. It is cleared by the
-        /// LoadResult call that follows.
+        /// or team flags are rebuilt. changedResults is cleared at the end, so a second call sends
+        /// nothing again.
         /// </summary>
         public async Task SaveAction()
         {
@@ -1357,7 +1357,7 @@ namespace CupManagerApp.ViewModels
                             foreach (var c in res)
                             {
                                 // Only items with a positive Result code are merged. The others
-                                // are skipped without a message.
+                                // are reported once after the loop.
                                 if (c.Result > 0)
                                 {
                                     var res1 = c.CompetitionResult;
@@ -1399,6 +1399,10 @@ namespace CupManagerApp.ViewModels
 
                                     
                                 }
+                            }
+                            if (res.Any(a => a.Result <= 0))
+                            {
+                                await ShowMessageBoxError("Ergebnisse speichern", "Einige Ergebnisse konnten nicht gespeichert werden.");
                             }
                         }
                         else
@@ -1462,6 +1466,10 @@ namespace CupManagerApp.ViewModels
 
                                 }
                             }
+                            if (res.Any(a => a.Result <= 0))
+                            {
+                                await ShowMessageBoxError("Ergebnisse speichern", "Einige Ergebnisse konnten nicht gespeichert werden.");
+                            }
                         }
                         else
                         {
@@ -1478,7 +1486,7 @@ namespace CupManagerApp.ViewModels
                     if (Result.IsNewObject)
                     {
                         var resultnew = await Client.CreateCompetitionResult(new List<CompetitionResult>() { Result });
-                        if (resultnew != null && resultnew.Count > 0)
+                        if (resultnew != null && resultnew.Count > 0 && resultnew[0].Result > 0)
                         {
                             var res1 = resultnew[0].CompetitionResult;
 
@@ -1527,7 +1535,7 @@ namespace CupManagerApp.ViewModels
                     else
                     {
                         var resultnew = await Client.UpdateCompetitionResult(new List<CompetitionResult>() { Result });
-                        if (resultnew != null && resultnew.Count > 0)
+                        if (resultnew != null && resultnew.Count > 0 && resultnew[0].Result > 0)
                         {
                             var res1 = resultnew[0].CompetitionResult;
 
@@ -1578,6 +1586,7 @@ namespace CupManagerApp.ViewModels
                     }
                 }
 
+                changedResults.Clear();
                 MainModel.ShowLoading = false;
             }
         }
@@ -1703,9 +1712,11 @@ namespace CupManagerApp.ViewModels
                                     member.Disqualified = false;
                                 }
                             }
-                            // It is removed locally before LoadResult(false). LoadResult then
-                            // finds no stored result and creates a fresh empty one.
+                            // It is removed locally, and its pending edits dropped, before
+                            // LoadResult(false). LoadResult then finds no stored result and
+                            // creates a fresh empty one.
                             FormCompetition.Results.Remove(Result);
+                            changedResults.Clear();
 
                             await LoadResult(false);
                             UpdateEvaluation();

@@ -161,8 +161,8 @@ namespace CupObjects
             // Otherwise the bound is exact to the day and reaches one extra year back, so a person
             // still counts at MaxAge until the day before the next birthday. With date 2024-06-15
             // and MaxAge 12 the bound is 2011-06-15. The time of day is dropped, and 29 February
-            // throws when the target year is not a leap year.
-            return new DateTime(date.Year - MaxAge.Value - 1, date.Month, date.Day, 0, 0, 0, DateTimeKind.Local);
+            // becomes 28 February when the target year is not a leap year.
+            return DateTime.SpecifyKind(date.Date.AddYears(-MaxAge.Value - 1), DateTimeKind.Local);
         }
 
         /// <summary>
@@ -173,9 +173,9 @@ namespace CupObjects
         {
             if (ByYearOfBirth)
             {
-                // With date 2024-06-15 and StartAge 10 the bound is 2014-01-01, so everyone born
+                // With date 2024-06-15 and StartAge 10 the bound is 2014-12-31, so everyone born
                 // in 2014 qualifies.
-                return new DateTime(date.Year - StartAge, 1, 1, 0, 0, 0, DateTimeKind.Local);
+                return new DateTime(date.Year - StartAge, 12, 31, 0, 0, 0, DateTimeKind.Local);
             }
             // AddYears keeps the time of day and moves 29 February to 28 February in a non-leap
             // year. With date 2024-06-15 and StartAge 10 the bound is 2014-06-15.

@@ -161,6 +161,7 @@ namespace CupObjects
                 OnPropertyChanged("IsPointsFault");
                 OnPropertyChanged("IsTimeFault");
                 OnPropertyChanged("IsTextOnly");
+                OnPropertyChanged("HasText");
                 OnPropertyChanged("IsValue");
                 OnPropertyChanged("NeedMaxPoints");
             }

@@ -31,6 +31,22 @@ namespace CupManager.Tests
         }
     }
 
+    public class AgeClassTests
+    {
+        [Fact]
+        public void BirthBoundsHoldOnALeapDayAndCoverTheWholeYearOfBirth()
+        {
+            var exact = new AgeClass { StartAge = 10, MaxAge = 12 };
+            Assert.Equal(new DateTime(2011, 2, 28), exact.GetMinBirth(new DateTime(2024, 2, 29, 9, 30, 0)));
+            Assert.Equal(DateTimeKind.Local, exact.GetMinBirth(new DateTime(2024, 2, 29)).Value.Kind);
+
+            var byYear = new AgeClass { StartAge = 10, MaxAge = 12, ByYearOfBirth = true };
+            Assert.Equal(new DateTime(2012, 1, 1), byYear.GetMinBirth(new DateTime(2024, 6, 15)));
+            Assert.True(new DateTime(2014, 7, 1) <= byYear.GetMaxBirth(new DateTime(2024, 6, 15)));
+            Assert.True(new DateTime(2015, 1, 1) > byYear.GetMaxBirth(new DateTime(2024, 6, 15)));
+        }
+    }
+
     public class FilterObservableCollectionTests
     {
         [Fact]

@@ -90,19 +90,25 @@ namespace CupClient
 
         /// <summary>
         /// Each Close waits for the channel to shut down and can throw, for example on a faulted
-        /// channel. An exception stops the remaining proxies from being closed.
+        /// channel. Such a proxy is aborted instead, so the remaining proxies are still closed.
         /// </summary>
         public void Dispose()
         {
-            UserClient.Close();
-            CupClient.Close();
-            ClubClient.Close();
-            MemberClient.Close();
-            AgeClassClient.Close();
-            CompetitionClient.Close();
-            CustomerClient.Close();
-            CompetitionResultClient.Close();
-            FilesClient.Close();
+            Close(UserClient);
+            Close(CupClient);
+            Close(ClubClient);
+            Close(MemberClient);
+            Close(AgeClassClient);
+            Close(CompetitionClient);
+            Close(CustomerClient);
+            Close(CompetitionResultClient);
+            Close(FilesClient);
+        }
+        private static void Close(System.ServiceModel.ICommunicationObject proxy)
+        {
+            try { proxy.Close(); }
+            catch (System.ServiceModel.CommunicationException) { proxy.Abort(); }
+            catch (TimeoutException) { proxy.Abort(); }
         }
         private static bool ServerCertificateCustomValidation(HttpRequestMessage requestMessage, System.Security.Cryptography.X509Certificates.X509Certificate2 certificate, System.Security.Cryptography.X509Certificates.X509Chain chain, System.Net.Security.SslPolicyErrors sslErrors)
         {
@@ -1530,7 +1536,7 @@ namespace CupClient
         {
             try
             {
-                WebClient webClient = new WebClient();
+                using WebClient webClient = new WebClient();
                 // The session is sent as the SessID cookie, the same name DownloadFile uses.
                 webClient.Headers.Add(HttpRequestHeader.Cookie, "SessID=" + SessionID);
                 string myquery = _server + "/Upload?id=" + id.ToString();

@@ -77,6 +77,15 @@ namespace CupManager.Tests
         }
 
         [Fact]
+        public async Task DownloadFile_OfAFileWithoutContentGivesNull()
+        {
+            var client = await _server.Login();
+            var file = await client.CreateFile(new Files { CustomerID = 1, Folder = "Tests", Filename = "leer.bin" });
+
+            Assert.Null(await client.DownloadFile(file.ID));
+        }
+
+        [Fact]
         public async Task CompetitionEvaluation_RanksTheResultsByPoints()
         {
             var client = await _server.Login();

@@ -968,6 +968,7 @@ namespace CupClient.Rest
             cm.Birth = o.Birth == null ? null : o.Birth.Value.UtcDateTime;
             cm.Club = o.Club;
             cm.Handicap = o.Handicap;
+            cm.Height = o.Height;
             cm.CompetitionCount = o.CompetitionCount.Value;
             cm.TotalFee = o.TotalFee.Value;
             if (o.Member != null)

@@ -13,13 +13,13 @@ namespace CupClient.Rest
     {
         public CupClient.User.LoginResponse Convert() => new CupClient.User.LoginResponse
         {
-            CompetitionRights = (uint)CompetitionRights!.Value,
-            CupRights = (uint)CupRights!.Value,
+            CompetitionRights = (uint)(CompetitionRights ?? 0),
+            CupRights = (uint)(CupRights ?? 0),
             ErrorMessage = ErrorMessage,
-            IsAdmin = IsAdmin!.Value,
-            MemberRights = (uint)MemberRights!.Value,
-            FunctionalRights = (uint)FunctionalRights!.Value,
-            Result = Result!.Value,
+            IsAdmin = IsAdmin ?? false,
+            MemberRights = (uint)(MemberRights ?? 0),
+            FunctionalRights = (uint)(FunctionalRights ?? 0),
+            Result = Result ?? 0,
             SessionID = SessionID,
             StackTrace = StackTrace,
             User = Helper.ConvertUser(User),

@@ -94,7 +94,7 @@ namespace PELLERIX.Update
             //Antwort der UpdateInfo-Klasse zuweisen und UpdateFound Event auslösen
             try
             {
-                UpdateService2.UpdateServiceClient wwsupdate = ServiceAddress == null ? new UpdateService2.UpdateServiceClient()
+                using UpdateService2.UpdateServiceClient wwsupdate = ServiceAddress == null ? new UpdateService2.UpdateServiceClient()
                     : ServiceAddress.StartsWith("https") ? new UpdateService2.UpdateServiceClient(UpdateService2.UpdateServiceClient.EndpointConfiguration.soap, ServiceAddress)
                     : new UpdateService2.UpdateServiceClient(new System.ServiceModel.BasicHttpBinding(), new System.ServiceModel.EndpointAddress(ServiceAddress));
 
@@ -205,8 +205,8 @@ namespace PELLERIX.Update
             try
             {
                 HttpWebRequest req = (HttpWebRequest)asynchronousResult.AsyncState;
-                HttpWebResponse response = (HttpWebResponse)req.EndGetResponse(asynchronousResult);
-                Stream s = response.GetResponseStream();
+                using HttpWebResponse response = (HttpWebResponse)req.EndGetResponse(asynchronousResult);
+                using Stream s = response.GetResponseStream();
                 TotalBytes = (int)response.ContentLength;
 
                 string filename = _updateInfo.UpdateDownloadURL.Substring(_updateInfo.UpdateDownloadURL.LastIndexOf("/") + 1);
@@ -216,7 +216,7 @@ namespace PELLERIX.Update
                 
                 if (File.Exists(DownloadedFile)) {File.Delete(DownloadedFile);}
                 
-                FileStream fw= new FileStream(DownloadedFile,FileMode.Create,FileAccess.ReadWrite);
+                using FileStream fw= new FileStream(DownloadedFile,FileMode.Create,FileAccess.ReadWrite);
                 
 
                 int total = 0;

@@ -79,12 +79,22 @@ namespace CupManager.Tests
             await TestApp.Until(() => reg.NeedHeightValue);
             Assert.Contains(" - " + comp.Name + "; Pferd: Pferd Anna", reg.InfoText);
             (reg.SelectedMember.ReadyToStart, reg.SelectedMember.EntryFeePayed, reg.SelectedMember.Height) = (true, true, 142);
+            // Bert also rides in a competition added after the list was loaded
+            await Comp(client, CompetitionTypes.Points, m.Skip(1));
             reg.SelectedMember = reg.FilteredMemebers.Single(x => x.MemberID == m[1].ID);
             // saved, and hidden from the list of those not yet registered
             await TestApp.Until(() => !model.ShowLoading && !reg.FilteredMemebers.Any(x => x.MemberID == m[0].ID));
             var saved = (await client.GetCup(2)).Members.Single(x => x.MemberID == m[0].ID);
             Assert.Equal((true, true, (double?)142), (saved.ReadyToStart, saved.EntryFeePayed, saved.Height));
             Assert.Equal(m[1].ID, reg.SelectedMember.MemberID);
+            await TestApp.Until(() => reg.InfoText.Contains("Pferd Bert"));
+            Assert.True(reg.NeedHeightValue);
+
+            // Refresh with an edited entrant saves it and loads the list anew
+            reg.SelectedMember.EntryFeePayed = true;
+            reg.RefreshCommand.Execute(null);
+            await TestApp.Until(() => !model.ShowLoading && reg.Members.Any(x => x.MemberID == m[1].ID && x.EntryFeePayed));
+            Assert.True((await client.GetCup(2)).Members.Single(x => x.MemberID == m[1].ID).EntryFeePayed);
         }
 
         [AvaloniaFact]

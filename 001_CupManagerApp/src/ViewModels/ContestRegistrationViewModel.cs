@@ -88,8 +88,10 @@ namespace CupManagerApp.ViewModels
                 if (SelectedMember != null)
                 {
                     // True when the selected member has at least one entry in a Height
-                    // competition; it reads the list LoadCompetitionMembers last filled.
-                    return competitionMembers.Where(a => a.Competition.CompetitionTypeEnum == CompetitionTypes.Height).Count() > 0;
+                    // competition; it reads the list LoadCompetitionMembers last filled and finds
+                    // each entry's competition by ID, as InfoText does, so entries without a loaded
+                    // competition count as none.
+                    return competitionMembers.Where(a => competitions.Any(c => c.ID == a.CompetitionID && c.CompetitionTypeEnum == CompetitionTypes.Height)).Count() > 0;
                 }
                 return false;
             }
@@ -105,7 +107,15 @@ namespace CupManagerApp.ViewModels
             competitionMembers.Clear();
             if (SelectedMember != null)
             {
-                competitionMembers = await Client.GetCompetitionsByMember(MainModel.CurrentCup.ID, SelectedMember.MemberID);
+                CupMember member = SelectedMember;
+                List<CompetitionMember> loaded = await Client.GetCompetitionsByMember(MainModel.CurrentCup.ID, member.MemberID);
+                // A load that a later selection has overtaken is dropped, so the lists stay those
+                // of the member selected now.
+                if (member != SelectedMember)
+                {
+                    return;
+                }
+                competitionMembers = loaded;
                 if (competitionMembers == null)
                 { 
                     // A null result from the client becomes an empty list, so the getters can
@@ -248,30 +258,36 @@ namespace CupManagerApp.ViewModels
                 MainModel.ShowLoading = true;
 
                 CupMember savedMember = SelectedMember;
+                // Reset before the await, even when the save fails, so failed edits are not retried
+                // on the next selection change unless the member is edited again, and edits to a
+                // member selected meanwhile keep their flag.
+                MemberChanged = false;
                 var updatedMember = await Client.UpdateCupMember(SelectedMember);
                 if (updatedMember != null)
                 {
                     // The field is cleared directly, without the setter, so replacing the list
-                    // item below does not trigger another save or unhook cycle; a member selected
-                    // since then stays selected.
+                    // item below does not trigger another save; the member is unhooked here, and a
+                    // member selected since then stays selected.
                     if (_selectedMember == savedMember)
                     {
+                        _selectedMember.PropertyChanged -= _selectedMember_PropertyChanged;
                         _selectedMember = null;
                         OnPropertyChanged(nameof(SelectedMember));
                     }
                     // The member captured before the await is looked up, because the selection may
-                    // have changed while the update ran.
+                    // have changed while the update ran; a refresh may have emptied or refilled the
+                    // list meanwhile, and then the reload shows it.
                     int index = _members.IndexOf(savedMember);
-                    _members[index] = updatedMember;
+                    if (index >= 0)
+                    {
+                        _members[index] = updatedMember;
+                    }
                 }
                 else
                 {
                     await ShowMessageBoxError("Teilnehmer speichern", "Der Teilnehmer konnten nicht gespeichert werden." + (!string.IsNullOrWhiteSpace(Client.LastError) ? "\r\n" + Client.LastError : ""));
                 }
                 MainModel.ShowLoading = false;
-                // Reset even when the save fails, so failed edits are not retried on the next
-                // selection change unless the member is edited again.
-                MemberChanged = false;
             }
         }
     }

@@ -53,7 +53,12 @@ namespace CupManager.Tests
             var form = model.UserModel;
             form.SelectedAddGroup = form.SelectableGroups.Single(g => g.ID == group.ID);
             form.AddGroupCommand.Execute(null);
-            (form.FormUser.Username, form.FormUser.Password) = (_name, "pw");
+            (form.FormUser.Username, form.FormUser.Password, form.PasswordRepeat) = (_name, "pw", "pq");
+            form.SaveCommand.Execute(null);
+            await Answer(model, "stimmen nicht", "OK");
+            Assert.Equal(CupViews.User, model.CurrentView);
+            Assert.DoesNotContain(await Client.GetUsers(null), u => u.Username == _name);
+            form.PasswordRepeat = "pw";
             form.SaveCommand.Execute(null);
             await TestApp.Until(() => model.CurrentView == CupViews.UserManagement && users.UserList.Any(u => u.Username == _name) && !users.UserList.LargeUpdate);
             Assert.Equal(new[] { group.ID }, (await Client.GetUsers(null)).Single(u => u.Username == _name).Groups);

@@ -33,6 +33,8 @@ namespace CupManagerApp.ViewModels
 
                 OnPropertyChanged("ShowAdmin");
                 OnPropertyChanged("IsOwnUser");
+                // Each form starts with an empty repetition, so none is left from an earlier user.
+                PasswordRepeat = "";
                 // Every new form user rebuilds the group lists, including the user loaded for the
                 // next edit.
                 LoadGroups();
@@ -214,8 +216,8 @@ namespace CupManagerApp.ViewModels
         }
 
         /// <summary>
-        /// A new user needs both a username and a password; an existing user needs only a username.
-        /// Otherwise nothing is sent and the form stays open.
+        /// A new user needs both a username and a password, repeated alike; an existing user needs
+        /// only a username. Otherwise nothing is sent and the form stays open.
         /// </summary>
         public async void SaveAction()
         {
@@ -225,6 +227,12 @@ namespace CupManagerApp.ViewModels
             {
                 if (!string.IsNullOrWhiteSpace(FormUser.Password) && !string.IsNullOrWhiteSpace(FormUser.Username))
                 {
+                    if (FormUser.Password != PasswordRepeat)
+                    {
+                        await ShowMessageBoxError("Benutzer anlegen", "Das Passwort und die Wiederholung stimmen nicht überein.");
+                        MainModel.ShowLoading = false;
+                        return;
+                    }
                     // The group IDs are taken from Groups here, so group changes are kept only
                     // when the user is saved.
                     FormUser.Groups = Groups.Select(a => a.ID).ToList();

@@ -365,12 +365,12 @@ namespace CupManagerApp.ViewModels
 
                             XmlSerializer serializer = new XmlSerializer(typeof(Competition));
 
-                            var stream = await files.OpenWriteAsync();
+                            using var stream = await files.OpenWriteAsync();
 
                             serializer.Serialize(stream, tmp);
 
-                            // The stream is not closed if Serialize throws; the catch below only
-                            // shows the message.
+                            // Should Serialize throw, the using still closes the stream before
+                            // the catch below shows the message.
                             stream.Close();
                             stream.Dispose();
                         }

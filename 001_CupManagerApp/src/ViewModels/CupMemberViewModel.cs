@@ -38,7 +38,8 @@ namespace CupManagerApp.ViewModels
                 if (cmList != null)
                 {
                     var competitions = await Client.GetCompetitions(newItem.CupID, null);
-                    if (competitions != null)
+                    // A load that a newer form item has overtaken adds nothing to its list.
+                    if (competitions != null && FormItem == newItem)
                     {
                         foreach (var cm in cmList)
                         {

@@ -44,10 +44,12 @@ namespace CupManagerApp.ViewModels
                 if(msg != null)
                 {
                     // On success the form is cleared and the customer list reloaded so it shows
-                    // the server's data.
+                    // the server's data; the reload shows the loading indicator until the list is
+                    // filled and then turns it off itself.
                     FormItem = null;
                     MainModel.CurrentView = PreviousView;
                     MainModel.CustomerManagementModel!.LoadData();
+                    return;
                 }
                 else
                 {
@@ -62,6 +64,7 @@ namespace CupManagerApp.ViewModels
                     FormItem = null;
                     MainModel.CurrentView = PreviousView;
                     MainModel.CustomerManagementModel!.LoadData();
+                    return;
                 }
                 else
                 {

@@ -936,7 +936,8 @@ namespace CupManagerApp.ViewModels
 
 
         /// <summary>
-        /// Creates and shows the window only on the first call. Later calls reuse the same window.
+        /// Creates and shows the window only on the first call. Later calls reuse the same window and
+        /// bring it to the front.
         /// </summary>
         public void ShowInfoWindow()
         {
@@ -945,7 +946,7 @@ namespace CupManagerApp.ViewModels
                 infoWindow = new ContestInfoWnd();
                 infoWindow.Show();
             }
-            infoWindow.BringIntoView();
+            infoWindow.Activate();
         }
 
         /// <summary>

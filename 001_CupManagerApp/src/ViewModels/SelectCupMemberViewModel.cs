@@ -96,7 +96,7 @@ namespace CupManagerApp.ViewModels
         public event CupMembersSelectedHandler MembersSelected
         {
             add { _membersSelected = value; }
-            remove { _membersSelected = value; }
+            remove { _membersSelected -= value; }
         }
 
         private CupMembersSelectedHandler _membersSelected;

@@ -95,7 +95,7 @@ namespace CupManagerApp.ViewModels
         public event MembersSelectedHandler MembersSelected
         {
             add { _membersSelected = value; }
-            remove { _membersSelected = value; }
+            remove { _membersSelected -= value; }
         }
 
         private MembersSelectedHandler _membersSelected;

@@ -505,9 +505,9 @@ namespace CupManagerApp.ViewModels
         {
             if (CanEditUserGroup == false) return;
 
-            // Unlike users, the selected group itself is passed rather than a copy, so form edits
-            // change the listed instance directly.
-            MainModelS.UserGroupModel.FormUserGroup = SelectedUserGroup;
+            // Edits a copy, as for users, so cancelling leaves the listed group unchanged until the
+            // list is reloaded.
+            MainModelS.UserGroupModel.FormUserGroup = new UserGroup(SelectedUserGroup);
             MainModelS.UserGroupModel.PreviousView = MainModelS.CurrentView;
             MainModelS.CurrentView = CupViews.UserGroup;
         }
@@ -558,11 +558,13 @@ namespace CupManagerApp.ViewModels
                 {
                     MainModel.ShowLoading = true;
 
-                    // A failed group delete only leaves the group in the list; no message is
-                    // shown.
                     if (await Client.DeleteUserGroup(SelectedUserGroup.ID))
                     {
                         UserGroupList.Remove(SelectedUserGroup);
+                    }
+                    else
+                    {
+                        await ShowMessageBoxError("Benutzergruppe löschen", "Die Benutzergruppe konnte nicht gelöscht werden." + (string.IsNullOrWhiteSpace(Client.LastError) ? "" : "\r\n" + Client.LastError));
                     }
 
                     MainModel.ShowLoading = false;

@@ -87,6 +87,12 @@ namespace CupManagerApp.Views
                     var file1 = await ViewModelBase.Client.GetFile(file.ID);
                     File = file1;
                 }
+                else
+                {
+                    // A failed upload keeps the record it targeted, so a retry uses it again
+                    // instead of creating another.
+                    File = file;
+                }
             }
             catch (System.Exception ex)
             {
@@ -110,7 +116,7 @@ namespace CupManagerApp.Views
 
                         // Saves the download to the desktop under its stored filename.
                         IStorageFile file = await folder.CreateFileAsync(File.Filename);
-                        var s = await file.OpenWriteAsync();
+                        using var s = await file.OpenWriteAsync();
                         await s.WriteAsync(content);
                         // Closed before launching so the written bytes are on disk when the viewer
                         // opens the file.

@@ -20,15 +20,6 @@ namespace CupManager.Tests
             _server = server;
         }
 
-        private static async Task Answer(MainViewModel model, string text, string button)
-        {
-            await TestApp.Until(() => model.ModalContent is MessageBoxView);
-            var box = (MessageBoxView)model.ModalContent;
-            Assert.Contains(text, box.FindControl<TextBlock>("txtMessage").Text);
-            box.FindControl<StackPanel>("pnlButtons").Children.OfType<Button>().Single(b => (string)b.Content == button).RaiseEvent(new RoutedEventArgs(Button.ClickEvent));
-            await TestApp.Until(() => model.ModalContent == null);
-        }
-
         [AvaloniaFact]
         public async Task Users_GroupAndUserInIt_AreSaved_ThenDisabledAndDeleted()
         {
@@ -55,7 +46,7 @@ namespace CupManager.Tests
             form.AddGroupCommand.Execute(null);
             (form.FormUser.Username, form.FormUser.Password, form.PasswordRepeat) = (_name, "pw", "pq");
             form.SaveCommand.Execute(null);
-            await Answer(model, "stimmen nicht", "OK");
+            await TestApp.Answer(model, "stimmen nicht", "OK");
             Assert.Equal(CupViews.User, model.CurrentView);
             Assert.DoesNotContain(await Client.GetUsers(null), u => u.Username == _name);
             form.PasswordRepeat = "pw";
@@ -69,7 +60,7 @@ namespace CupManager.Tests
 
             users.SelectedUser = users.UserList.Single(u => u.Username == _name);
             users.DeleteUserCommand.Execute(null);
-            await Answer(model, _name, "Ja");
+            await TestApp.Answer(model, _name, "Ja");
             await TestApp.Until(() => !users.UserList.Any(u => u.Username == _name) && !model.ShowLoading);
             Assert.DoesNotContain(await Client.GetUsers(null), u => u.Username == _name);
         }
@@ -114,7 +105,7 @@ namespace CupManager.Tests
             var form = model.ChangePasswordModel;
             (form.OldPassword, form.NewPassword, form.NewPasswordRepeat) = ("admin", "neu1", "neu2");
             form.ChangePasswordCommand.Execute(null);
-            await Answer(model, "stimmen nicht", "OK");
+            await TestApp.Answer(model, "stimmen nicht", "OK");
             Assert.Equal(CupViews.ChangePassword, model.CurrentView);
         }
 
@@ -154,7 +145,7 @@ namespace CupManager.Tests
             await TestApp.Until(() => list.FilteredList.Any(a => a.Name == _name));
             list.SelectedItem = list.FilteredList.Single(a => a.Name == _name);
             list.DeleteItemCommand.Execute(null);
-            await Answer(model, _name, "Ja");
+            await TestApp.Answer(model, _name, "Ja");
             await TestApp.Until(() => !model.MainModel.AgeClasses.Any(a => a.Name == _name) && !model.ShowLoading);
             Assert.DoesNotContain(await Client.GetAgeClasses(null), a => a.Name == _name);
         }

@@ -66,14 +66,6 @@ namespace CupManager.Tests
             await TestApp.Until(() => model.ContestModel.Result?.MemberID == to.ID && !model.ShowLoading);
         }
 
-        // Presses a button of the message box on screen.
-        private static async Task Answer(MainViewModel model, string button)
-        {
-            await TestApp.Until(() => model.ModalContent is MessageBoxView);
-            ((MessageBoxView)model.ModalContent).FindControl<StackPanel>("pnlButtons").Children.OfType<Button>()
-                .Single(b => (string)b.Content == button).RaiseEvent(new RoutedEventArgs(Button.ClickEvent));
-        }
-
         [AvaloniaFact]
         public async Task Registration_MovingOffAnEditedEntrantSavesReadyFeeAndHeight()
         {
@@ -130,7 +122,7 @@ namespace CupManager.Tests
                 }
 
                 contest.FinishCommand.Execute(null);
-                await Answer(model, "Ja");
+                await TestApp.Answer(model, "abschließen", "Ja");
                 await TestApp.Until(() => model.CurrentView == CupViews.SelectContest);
                 Assert.True((await client.GetCompetition(c.ID)).IsFinished);
             }
@@ -223,7 +215,7 @@ namespace CupManager.Tests
             // An edited stored result is cleared: a fresh one follows, and nothing is sent for the deleted one.
             contest.Result.GroupResults[0].StepResults[0].Points = 8;
             contest.ClearResultCommand.Execute(null);
-            await Answer(model, "Ja");
+            await TestApp.Answer(model, "zurücksetzen", "Ja");
             await TestApp.Until(() => contest.Result.IsNewObject && !model.ShowLoading);
             Assert.Null(model.ModalContent);
             Assert.Null(contest.Result.GroupResults[0].StepResults[0].Points);
@@ -233,7 +225,7 @@ namespace CupManager.Tests
             Assert.True(await client.DeleteCompetitionResult(contest.Result.ID));
             contest.Result.GroupResults[0].StepResults[0].Points = 9;
             contest.PreviousMemberCommand.Execute(null);
-            await Answer(model, "OK");
+            await TestApp.Answer(model, "konnten nicht gespeichert werden", "OK");
             Assert.Empty((await client.GetCompetition(comp.ID)).Results);
         }
 
@@ -252,7 +244,7 @@ namespace CupManager.Tests
             contest.Results[0].GroupResults[0].StepResults[0].ValueReached = false;
             contest.Results[1].GroupResults[0].StepResults[0].ValueReached = true;
             contest.SelectedMember = contest.FilteredMembers[0];
-            await Answer(model, "OK");
+            await TestApp.Answer(model, "konnten nicht gespeichert werden", "OK");
             Assert.False((await client.GetCompetition(comp.ID)).Results.Single().GroupResults[0].StepResults[0].ValueReached);
         }
 
@@ -270,7 +262,7 @@ namespace CupManager.Tests
             Assert.True(await client.DeleteCompetition(other.ID));
             select.SelectedItem = select.FilteredList.Single(c => c.ID == other.ID);
             select.SelectCommand.Execute(null);
-            await Answer(model, "OK");
+            await TestApp.Answer(model, "konnten nicht geladen werden", "OK");
             await TestApp.Until(() => !model.ShowLoading);
             Assert.Null(contest.FormCompetition);
             Assert.False(contest.CanFinish);

@@ -2,6 +2,7 @@ using Avalonia;
 using Avalonia.Controls;
 using Avalonia.Controls.Platform;
 using Avalonia.Headless;
+using Avalonia.Interactivity;
 using Avalonia.Platform.Storage;
 using Avalonia.Threading;
 using Avalonia.VisualTree;
@@ -89,6 +90,19 @@ namespace CupManager.Tests
                 Dispatcher.UIThread.RunJobs();
             }
             Assert.True(condition());
+        }
+
+        /// <summary>
+        /// Waits for the program's message box, checks that its text holds text, presses the
+        /// button of that caption and waits until the box is gone.
+        /// </summary>
+        public static async Task Answer(MainViewModel model, string text, string button)
+        {
+            await Until(() => model.ModalContent is MessageBoxView);
+            var box = (MessageBoxView)model.ModalContent;
+            Assert.Contains(text, box.FindControl<TextBlock>("txtMessage").Text);
+            box.FindControl<StackPanel>("pnlButtons").Children.OfType<Button>().Single(b => (string)b.Content == button).RaiseEvent(new RoutedEventArgs(Button.ClickEvent));
+            await Until(() => model.ModalContent == null);
         }
 
         /// <summary>

@@ -1917,10 +1917,8 @@ namespace CupManagerApp.ViewModels
             {
                 if (await ShowMessageBoxQuestion("Prüfung abschließen", "Möchtest du die Prüfung '" + FormCompetition.Name + "' abschließen?\r\nDamit sind keine Änderungen mehr möglich.") == MessageResult.Yes)
                 {
-                    // The entrant still on screen is saved first, so the evaluation counts it; the
-                    // change list is emptied so no later load saves it a second time.
+                    // The entrant still on screen is saved first, so the evaluation counts it.
                     await SaveAction();
-                    changedResults.Clear();
                     if (await Client.CreateCompetitionEvaluation(FormCompetition.ID))
                     {
                         // The competition is fetched again so that the update is sent on the

@@ -59,15 +59,20 @@ namespace CupManagerApp.ViewModels
            Dispatcher.UIThread.InvokeAsync(async () =>
             {
                 var file = MainModel.Update.DownloadedFile;
-                (App.Current.TopLevel as MainWindow)!.Close();
 
 
+                // The window closes only once the installer has started; otherwise the program
+                // stays open and says why.
                 try
                 {                    
                     Process.Start(new ProcessStartInfo(file) { UseShellExecute = true });
+                    (App.Current.TopLevel as MainWindow)!.Close();
                 }
-                catch
-                { }
+                catch (Exception ex)
+                {
+                    await ShowMessageBoxError("Update", "Das Update konnte nicht gestartet werden.\r\n" + ex.Message);
+                    this.CloseViewAction();
+                }
             });
         }
 

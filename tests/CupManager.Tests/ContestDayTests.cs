@@ -104,6 +104,8 @@ namespace CupManager.Tests
             // The first competition is finished with the disqualified entrant on screen, the second
             // after closing and opening it again, with no entrant selected.
             var comps = new[] { comp, await Comp(client, CompetitionTypes.Points, m) };
+            // A third one stays open, so finishing these two never offers to close the cup.
+            await Comp(client, CompetitionTypes.Points, m);
             foreach (var c in comps)
             {
                 var contest = await OpenContest(model, c);

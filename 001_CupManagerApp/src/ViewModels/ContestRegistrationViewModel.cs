@@ -17,6 +17,7 @@ namespace CupManagerApp.ViewModels
         private CupMember _selectedMember = null;
         private bool _ShowOnlyNotRegistered = true;
         private bool MemberChanged;
+        private Task saving = Task.CompletedTask;
 
         public ObservableCollectionEx<CupMember> Members { get { return _members; } }
         public FilterObservableCollection<CupMember> FilteredMemebers { get { return _filteredMembers; } }
@@ -63,7 +64,7 @@ namespace CupManagerApp.ViewModels
                 if (_selectedMember != null)
                 { 
                     _selectedMember.PropertyChanged -= _selectedMember_PropertyChanged;
-                    SaveMember();
+                    saving = SaveMember();
                 }
                 _selectedMember = value;
                 if (_selectedMember != null)
@@ -204,9 +205,10 @@ namespace CupManagerApp.ViewModels
 
         public async void LoadData()
         {
-            // Clearing the selection first runs the setter, which saves any pending edit before
-            // the list is replaced.
+            // Clearing the selection first runs the setter, which saves any pending edit; the
+            // list is loaded once that save has ended.
             SelectedMember = null;
+            await saving;
 
             _members.Clear();
             MainModel.ShowLoading = true;
@@ -243,7 +245,7 @@ namespace CupManagerApp.ViewModels
 
         public System.Windows.Input.ICommand SaveMemberCommand
         {
-            get { return new RelayCommand(SaveMember); }
+            get { return new RelayCommand(() => SaveMember()); }
         }
 
         public bool CanSaveMember
@@ -251,7 +253,7 @@ namespace CupManagerApp.ViewModels
             get { return SelectedMember != null; }
         }
 
-        public async void SaveMember()
+        public async Task SaveMember()
         {
             if (MemberChanged && SelectedMember != null)
             {
@@ -275,8 +277,7 @@ namespace CupManagerApp.ViewModels
                         OnPropertyChanged(nameof(SelectedMember));
                     }
                     // The member captured before the await is looked up, because the selection may
-                    // have changed while the update ran; a refresh may have emptied or refilled the
-                    // list meanwhile, and then the reload shows it.
+                    // have changed while the update ran.
                     int index = _members.IndexOf(savedMember);
                     if (index >= 0)
                     {

@@ -94,11 +94,11 @@ namespace PELLERIX.Update
             //Antwort der UpdateInfo-Klasse zuweisen und UpdateFound Event auslösen
             try
             {
-                using UpdateService2.UpdateServiceClient wwsupdate = ServiceAddress == null ? new UpdateService2.UpdateServiceClient()
+                using UpdateService2.UpdateServiceClient updateClient = ServiceAddress == null ? new UpdateService2.UpdateServiceClient()
                     : ServiceAddress.StartsWith("https") ? new UpdateService2.UpdateServiceClient(UpdateService2.UpdateServiceClient.EndpointConfiguration.soap, ServiceAddress)
                     : new UpdateService2.UpdateServiceClient(new System.ServiceModel.BasicHttpBinding(), new System.ServiceModel.EndpointAddress(ServiceAddress));
 
-                UpdateService2.UpdateProduct p = await wwsupdate.GetUpdateAsync(_productGuid);
+                UpdateService2.UpdateProduct p = await updateClient.GetUpdateAsync(_productGuid);
                 
                 if (p != null)
                 {

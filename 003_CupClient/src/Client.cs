@@ -682,7 +682,7 @@ namespace CupClient
             }
             return null;
         }
-        public async Task<CupObjects.Club?> UpdateCup(CupObjects.Club club)
+        public async Task<CupObjects.Club?> UpdateClub(CupObjects.Club club)
         {
             try
             {

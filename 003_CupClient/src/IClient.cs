@@ -61,7 +61,7 @@ namespace CupClient {
         public Task<List<CupObjects.Club>> GetClubs(DateTime? changedAfter = null);
         public Task<CupObjects.Club> GetClub(int id);
         public Task<CupObjects.Club> CreateClub(CupObjects.Club club);
-        public Task<CupObjects.Club> UpdateCup(CupObjects.Club club);
+        public Task<CupObjects.Club> UpdateClub(CupObjects.Club club);
         public Task<bool> DeleteClub(int id);
 
         //Cups

@@ -609,10 +609,9 @@ namespace CupClient
         }
 
         /// <summary>
-        /// Sends the club through UpdateClubAsync. This overload takes a Club and is distinct from
-        /// UpdateCup(Cup).
+        /// Sends the club through UpdateClubAsync.
         /// </summary>
-        public async System.Threading.Tasks.Task<CupObjects.Club> UpdateCup(CupObjects.Club club)
+        public async System.Threading.Tasks.Task<CupObjects.Club> UpdateClub(CupObjects.Club club)
         {
             try
             {

@@ -1477,11 +1477,11 @@ namespace CupClient
             }
             return null;
         }
-        public async Task<CupObjects.Files?> UpdateFile(CupObjects.Files File)
+        public async Task<CupObjects.Files?> UpdateFile(CupObjects.Files file)
         {
             try
             {
-                var res = await FilesClient.UpdateFileAsync(new UpdateFileRequest { SessionID = SessionID, File = File });
+                var res = await FilesClient.UpdateFileAsync(new UpdateFileRequest { SessionID = SessionID, File = file });
                 if (res != null)
                 {
                     SetResult(res);
@@ -1532,18 +1532,18 @@ namespace CupClient
         /// Static form needs no Client instance and never updates LastResult or LastError. Every
         /// failure, including an exception, is reported only as false.
         /// </summary>
-        public static bool UploadFile(string _server, string SessionID, int id, string filename)
+        public static bool UploadFile(string server, string sessionID, int id, string filename)
         {
             try
             {
                 using WebClient webClient = new WebClient();
                 // The session is sent as the SessID cookie, the same name DownloadFile uses.
-                webClient.Headers.Add(HttpRequestHeader.Cookie, "SessID=" + SessionID);
-                string myquery = _server + "/Upload?id=" + id.ToString();
+                webClient.Headers.Add(HttpRequestHeader.Cookie, "SessID=" + sessionID);
+                string url = server + "/Upload?id=" + id.ToString();
                 // WebClient.UploadFile posts the file as multipart form data and blocks until the
                 // whole response has arrived. A missing local file throws and ends up in the catch
                 // below.
-                byte[] responseArray = webClient.UploadFile(myquery, filename);
+                byte[] responseArray = webClient.UploadFile(url, filename);
                 String res = System.Text.Encoding.UTF8.GetString(responseArray);
                 // Success means the body decodes to exactly "OK". The comparison is ordinal and
                 // case-sensitive, so "ok", "OK\n" or any error text count as failure.
@@ -1567,7 +1567,7 @@ namespace CupClient
         /// failed download shows up only as a null return. Each call creates and disposes its own
         /// HttpClient and request.
         /// </summary>
-        public static async Task<byte[]?> DownloadFile(string _server, string SessionID, int id)
+        public static async Task<byte[]?> DownloadFile(string server, string sessionID, int id)
         {
             MemoryStream? ms=null;
             HttpResponseMessage? resp=null;
@@ -1575,12 +1575,12 @@ namespace CupClient
             HttpRequestMessage? req = null;
             try
             {
-                string myquery = _server + "/Files?id=" + id.ToString();
+                string url = server + "/Files?id=" + id.ToString();
                 httpClient = new HttpClient();
-                req = new HttpRequestMessage(HttpMethod.Get, myquery);
+                req = new HttpRequestMessage(HttpMethod.Get, url);
                 // The session travels as a cookie named SessID rather than in a request object, as
-                // the service calls do. A null SessionID sends the bare name with no value.
-                req.Headers.Add("Cookie", "SessID=" + SessionID);
+                // the service calls do. A null sessionID sends the bare name with no value.
+                req.Headers.Add("Cookie", "SessID=" + sessionID);
                 resp = await httpClient.SendAsync(req);
                 resp.EnsureSuccessStatusCode();
                 ms = new MemoryStream();

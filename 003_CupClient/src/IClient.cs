@@ -120,7 +120,7 @@ namespace CupClient {
         public Task<List<CupObjects.Files>> GetFiles(int customerID, string folder);
         public Task<CupObjects.Files> GetFile(int id);
         public Task<CupObjects.Files> CreateFile(CupObjects.Files file);
-        public Task<CupObjects.Files> UpdateFile(CupObjects.Files File);
+        public Task<CupObjects.Files> UpdateFile(CupObjects.Files file);
         public Task<bool> DeleteFile(int id);
         /// <summary>
         /// UploadFile is synchronous and returns bool, unlike the other service calls, which return

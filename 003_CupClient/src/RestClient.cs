@@ -1486,11 +1486,11 @@ namespace CupClient
             return null;
         }
 
-        public async System.Threading.Tasks.Task<CupObjects.Files> UpdateFile(CupObjects.Files File)
+        public async System.Threading.Tasks.Task<CupObjects.Files> UpdateFile(CupObjects.Files file)
         {
             try
             {
-                var resp = await _Client.UpdateFileAsync(new Rest.UpdateFileRequest { SessionID = SessionID, File = Rest.Helper.ConvertFile(File) });
+                var resp = await _Client.UpdateFileAsync(new Rest.UpdateFileRequest { SessionID = SessionID, File = Rest.Helper.ConvertFile(file) });
                 if (resp != null)
                 {
                     SetResult(resp);

@@ -145,7 +145,7 @@ namespace CupClient.Rest
         {
             if (o == null) return null;
 
-            var ug = new UserGroup()
+            return new UserGroup()
             {
                 Id = o.ID,
                 CustomerID = o.CustomerID,
@@ -155,7 +155,6 @@ namespace CupClient.Rest
                 CompetitionRights = o.CompetitionRights,
                 MemberRights = o.MemberRights,
             };
-            return ug;
         }
 
         public static List<CupObjects.AgeClass> ConvertAgeClasses(ICollection<AgeClass>? list)
@@ -197,7 +196,7 @@ namespace CupClient.Rest
         {
             if (o == null) return null;
 
-            var ac = new AgeClass()
+            return new AgeClass()
             {
                 Id = o.ID,
                 CustomerID = o.CustomerID,
@@ -207,7 +206,6 @@ namespace CupClient.Rest
                 MaxAge = o.MaxAge,
                 ByYearOfBirth = o.ByYearOfBirth,
             };
-            return ac;
         }
 
         public static List<CupObjects.Club> ConvertClubs(ICollection<Club>? list)
@@ -524,7 +522,7 @@ namespace CupClient.Rest
         {
             if (o == null) return null;
 
-            var cs = new CompetitionStep()
+            return new CompetitionStep()
             {
                 Id = o.ID,
                 CompetitionGroupID = o.CompetitionGroupID,
@@ -535,7 +533,6 @@ namespace CupClient.Rest
                 StepType = o.StepType,
                 MaxPoints = o.MaxPoints,
             };
-            return cs;
         }
 
         public static List<CupObjects.CompetitionMember> ConvertCompetitionMembers(ICollection<CompetitionMember>? list)
@@ -583,7 +580,7 @@ namespace CupClient.Rest
 
             // JoinDate is rebuilt with new DateTimeOffset, so a non-UTC Kind gets the local
             // offset. ModifyDate and ModifiedBy are left for the service.
-            var cm = new CompetitionMember()
+            return new CompetitionMember()
             {
                 Id = o.ID,
                 CompetitionID = o.CompetitionID,
@@ -598,7 +595,6 @@ namespace CupClient.Rest
                 CupMember = ConvertCupMember(o.CupMember),
                 Team = ConvertCompetitionTeam(o.Team),
             };
-            return cm;
         }
 
         /// <summary>
@@ -624,14 +620,13 @@ namespace CupClient.Rest
         {
             if (o == null) return null;
 
-            var t = new CompetitionTeam()
+            return new CompetitionTeam()
             {
                 Id = o.ID,
                 CompetitionID = o.CompetitionID,
                 Name = o.Name,
                 Song = o.Song,
             };
-            return t;
         }
 
         public static List<CupObjects.CompetitionResult> ConvertCompetitionResults(ICollection<CompetitionResult>? list)
@@ -779,7 +774,7 @@ namespace CupClient.Rest
         {
             if (o == null) return null;
 
-            var sr = new CompetitionStepResult()
+            return new CompetitionStepResult()
             {
                 Id = o.ID,
                 CompetitionGroupResultID = o.CompetitionGroupResultID,
@@ -790,7 +785,6 @@ namespace CupClient.Rest
                 Faults = o.Faults,
                 ValueReached = o.ValueReached,
             };
-            return sr;
         }
 
         public static List<CupObjects.Cup> ConvertCups(ICollection<Cup>? list)
@@ -1018,7 +1012,7 @@ namespace CupClient.Rest
         {
             if (o == null) return null;
 
-            var cus = new Customer()
+            return new Customer()
             {
                 Id = o.ID,
                 Name = o.Name,
@@ -1033,7 +1027,6 @@ namespace CupClient.Rest
                 Comments = o.Comments,
                 Logo = o.Logo
             };
-            return cus;
         }
 
         /// <summary>
@@ -1184,7 +1177,7 @@ namespace CupClient.Rest
         {
             if (o == null) return null;
 
-            var m = new Member()
+            return new Member()
             {
                 Id = o.ID,
                 Disable = o.Disable,
@@ -1213,7 +1206,6 @@ namespace CupClient.Rest
                 GuardianCity = o.GuardianCity,
                 GuardianCountry = o.GuardianCountry,
             };
-            return m;
         }
 
         public static List<CupObjects.CompetitionEvaluation> ConvertCompetitionEvaluations(ICollection<CompetitionEvaluation> list)

@@ -61,7 +61,7 @@ namespace CupClient {
         public Task<List<CupObjects.Club>> GetClubs(DateTime? changedAfter = null);
         public Task<CupObjects.Club> GetClub(int id);
         public Task<CupObjects.Club> CreateClub(CupObjects.Club club);
-        public Task<CupObjects.Club> UpdateCup(CupObjects.Club club);
+        public Task<CupObjects.Club> UpdateClub(CupObjects.Club club);
         public Task<bool> DeleteClub(int id);
 
         //Cups
@@ -120,7 +120,7 @@ namespace CupClient {
         public Task<List<CupObjects.Files>> GetFiles(int customerID, string folder);
         public Task<CupObjects.Files> GetFile(int id);
         public Task<CupObjects.Files> CreateFile(CupObjects.Files file);
-        public Task<CupObjects.Files> UpdateFile(CupObjects.Files File);
+        public Task<CupObjects.Files> UpdateFile(CupObjects.Files file);
         public Task<bool> DeleteFile(int id);
         /// <summary>
         /// UploadFile is synchronous and returns bool, unlike the other service calls, which return

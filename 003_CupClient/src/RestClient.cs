@@ -609,10 +609,9 @@ namespace CupClient
         }
 
         /// <summary>
-        /// Sends the club through UpdateClubAsync. This overload takes a Club and is distinct from
-        /// UpdateCup(Cup).
+        /// Sends the club through UpdateClubAsync.
         /// </summary>
-        public async System.Threading.Tasks.Task<CupObjects.Club> UpdateCup(CupObjects.Club club)
+        public async System.Threading.Tasks.Task<CupObjects.Club> UpdateClub(CupObjects.Club club)
         {
             try
             {
@@ -1487,11 +1486,11 @@ namespace CupClient
             return null;
         }
 
-        public async System.Threading.Tasks.Task<CupObjects.Files> UpdateFile(CupObjects.Files File)
+        public async System.Threading.Tasks.Task<CupObjects.Files> UpdateFile(CupObjects.Files file)
         {
             try
             {
-                var resp = await _Client.UpdateFileAsync(new Rest.UpdateFileRequest { SessionID = SessionID, File = Rest.Helper.ConvertFile(File) });
+                var resp = await _Client.UpdateFileAsync(new Rest.UpdateFileRequest { SessionID = SessionID, File = Rest.Helper.ConvertFile(file) });
                 if (resp != null)
                 {
                     SetResult(resp);

@@ -399,7 +399,7 @@ namespace CupClient.AgeClass {
                 System.ServiceModel.BasicHttpBinding result = new System.ServiceModel.BasicHttpBinding();
                 result.MaxBufferSize = int.MaxValue;
                 result.ReaderQuotas = System.Xml.XmlDictionaryReaderQuotas.Max;
-                result.MaxReceivedMessageSize = 2147483647;
+                result.MaxReceivedMessageSize = int.MaxValue;
                 result.AllowCookies = true;
                 return result;
             }
@@ -407,7 +407,7 @@ namespace CupClient.AgeClass {
                 System.ServiceModel.BasicHttpBinding result = new System.ServiceModel.BasicHttpBinding();
                 result.MaxBufferSize = int.MaxValue;
                 result.ReaderQuotas = System.Xml.XmlDictionaryReaderQuotas.Max;
-                result.MaxReceivedMessageSize = 2147483647;
+                result.MaxReceivedMessageSize = int.MaxValue;
                 result.AllowCookies = true;
                 result.Security.Mode = System.ServiceModel.BasicHttpSecurityMode.Transport;
                 return result;
@@ -415,7 +415,7 @@ namespace CupClient.AgeClass {
             if ((endpointConfiguration == AgeClassSvcClient.EndpointConfiguration.WSHttpBinding_IAgeClassSvc)) {
                 System.ServiceModel.WSHttpBinding result = new System.ServiceModel.WSHttpBinding();
                 result.ReaderQuotas = System.Xml.XmlDictionaryReaderQuotas.Max;
-                result.MaxReceivedMessageSize = 2147483647;
+                result.MaxReceivedMessageSize = int.MaxValue;
                 result.AllowCookies = true;
                 result.Security.Mode = System.ServiceModel.SecurityMode.Transport;
                 result.Security.Transport.ClientCredentialType = System.ServiceModel.HttpClientCredentialType.None;

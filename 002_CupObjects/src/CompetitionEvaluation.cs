@@ -81,28 +81,28 @@ namespace CupObjects
         {
             // Every stored field is paired with its type's null default, so each value is reported
             // as a change, as for a brand-new row.
-            ChangeList list1 = new ChangeList();
-            list1.Add("ID", this._ID, default(int?));
-            list1.Add("CompetitionID", this._CompetitionID, default(int?));
-            list1.Add("MemberID", this._MemberID, default(int?));
-            list1.Add("TeamID", this._TeamID, default(int?));
-            list1.Add("TeamName", this._TeamName, default(string));
-            list1.Add("Place", this._Place, default(int?));
-            list1.Add("StartNumber", this._StartNumber, default(int?));
-            list1.Add("FirstName", this._FirstName, default(string));
-            list1.Add("Name", this._Name, default(string));
-            list1.Add("Horse", this._Horse, default(string));
-            list1.Add("Club", this._Club, default(string));
-            list1.Add("Handicap", this._Handicap, default(bool?));
-            list1.Add("Gender", this._Gender, default(int?));
-            list1.Add("Birth", this._Birth, default(DateTime?));
-            list1.Add("Result", this._Result, default(double?));
-            list1.Add("Result2", this._Result2, default(double?));
-            list1.Add("Faults", this._Faults, default(int?));
-            list1.Add("Disqualified", this._Disqualified, default(bool?));
+            ChangeList changeList = new ChangeList();
+            changeList.Add("ID", this._ID, default(int?));
+            changeList.Add("CompetitionID", this._CompetitionID, default(int?));
+            changeList.Add("MemberID", this._MemberID, default(int?));
+            changeList.Add("TeamID", this._TeamID, default(int?));
+            changeList.Add("TeamName", this._TeamName, default(string));
+            changeList.Add("Place", this._Place, default(int?));
+            changeList.Add("StartNumber", this._StartNumber, default(int?));
+            changeList.Add("FirstName", this._FirstName, default(string));
+            changeList.Add("Name", this._Name, default(string));
+            changeList.Add("Horse", this._Horse, default(string));
+            changeList.Add("Club", this._Club, default(string));
+            changeList.Add("Handicap", this._Handicap, default(bool?));
+            changeList.Add("Gender", this._Gender, default(int?));
+            changeList.Add("Birth", this._Birth, default(DateTime?));
+            changeList.Add("Result", this._Result, default(double?));
+            changeList.Add("Result2", this._Result2, default(double?));
+            changeList.Add("Faults", this._Faults, default(int?));
+            changeList.Add("Disqualified", this._Disqualified, default(bool?));
 
 
-            return list1;
+            return changeList;
         }
 
 
@@ -112,32 +112,32 @@ namespace CupObjects
 public override ChangeList GetChanges(CupObject oldVersion)
 {
 	// When oldVersion is null or of another type, the list stays empty, meaning "no changes".
-	ChangeList list1 = new ChangeList();
+	ChangeList changeList = new ChangeList();
 	CompetitionEvaluation oldObjectVersion = oldVersion as CompetitionEvaluation;
 	if (oldObjectVersion != null)
 	{
 		// Each field is compared with the older version's value. ID is not compared here, so the
 		// key is never reported as changed by this method.
-		list1.Add("CompetitionID", this._CompetitionID, oldObjectVersion._CompetitionID);
-		list1.Add("MemberID", this._MemberID, oldObjectVersion._MemberID);
-		list1.Add("TeamID", this._TeamID, oldObjectVersion._TeamID);
-		list1.Add("TeamName", this._TeamName, oldObjectVersion._TeamName);
-		list1.Add("Place", this._Place, oldObjectVersion._Place);
-		list1.Add("StartNumber", this._StartNumber, oldObjectVersion._StartNumber);
-		list1.Add("FirstName", this._FirstName, oldObjectVersion._FirstName);
-		list1.Add("Name", this._Name, oldObjectVersion._Name);
-		list1.Add("Horse", this._Horse, oldObjectVersion._Horse);
-		list1.Add("Club", this._Club, oldObjectVersion._Club);
-		list1.Add("Handicap", this._Handicap, oldObjectVersion._Handicap);
-		list1.Add("Gender", this._Gender, oldObjectVersion._Gender);
-		list1.Add("Birth", this._Birth, oldObjectVersion._Birth);
-		list1.Add("Result", this._Result, oldObjectVersion._Result);
-		list1.Add("Result2", this._Result2, oldObjectVersion._Result2);
-		list1.Add("Faults", this._Faults, oldObjectVersion._Faults);
-		list1.Add("Disqualified", this._Disqualified, oldObjectVersion._Disqualified);
+		changeList.Add("CompetitionID", this._CompetitionID, oldObjectVersion._CompetitionID);
+		changeList.Add("MemberID", this._MemberID, oldObjectVersion._MemberID);
+		changeList.Add("TeamID", this._TeamID, oldObjectVersion._TeamID);
+		changeList.Add("TeamName", this._TeamName, oldObjectVersion._TeamName);
+		changeList.Add("Place", this._Place, oldObjectVersion._Place);
+		changeList.Add("StartNumber", this._StartNumber, oldObjectVersion._StartNumber);
+		changeList.Add("FirstName", this._FirstName, oldObjectVersion._FirstName);
+		changeList.Add("Name", this._Name, oldObjectVersion._Name);
+		changeList.Add("Horse", this._Horse, oldObjectVersion._Horse);
+		changeList.Add("Club", this._Club, oldObjectVersion._Club);
+		changeList.Add("Handicap", this._Handicap, oldObjectVersion._Handicap);
+		changeList.Add("Gender", this._Gender, oldObjectVersion._Gender);
+		changeList.Add("Birth", this._Birth, oldObjectVersion._Birth);
+		changeList.Add("Result", this._Result, oldObjectVersion._Result);
+		changeList.Add("Result2", this._Result2, oldObjectVersion._Result2);
+		changeList.Add("Faults", this._Faults, oldObjectVersion._Faults);
+		changeList.Add("Disqualified", this._Disqualified, oldObjectVersion._Disqualified);
 	}
 
-	return list1;
+	return changeList;
 }
 
 

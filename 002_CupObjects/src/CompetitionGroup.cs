@@ -88,15 +88,15 @@ namespace CupObjects
 		{
 			// Steps, dates and user IDs are not part of this list, so the group row changes only
 			// through these six fields.
-			ChangeList list1 = new ChangeList();
-			list1.Add("ID",this._ID, default(int?));
-			list1.Add("CompetitionID",this._CompetitionID, default(int?));
-			list1.Add("Sort",this._Sort, default(int?));
-			list1.Add("Name",this._Name, default(string));
-			list1.Add("Description",this._Description, default(string));
-			list1.Add("GroupType",this._GroupType, default(int?));
+			ChangeList changeList = new ChangeList();
+			changeList.Add("ID",this._ID, default(int?));
+			changeList.Add("CompetitionID",this._CompetitionID, default(int?));
+			changeList.Add("Sort",this._Sort, default(int?));
+			changeList.Add("Name",this._Name, default(string));
+			changeList.Add("Description",this._Description, default(string));
+			changeList.Add("GroupType",this._GroupType, default(int?));
 
-			return list1;
+			return changeList;
 		}
 
 
@@ -105,19 +105,19 @@ namespace CupObjects
 		/// </summary>
 		public override ChangeList GetChanges(CupObject oldVersion)
 		{
-			ChangeList list1 = new ChangeList();
+			ChangeList changeList = new ChangeList();
 			// When oldVersion is null or another type, the list stays empty.
 			CompetitionGroup oldObjectVersion = oldVersion as CompetitionGroup;
 			if(oldObjectVersion != null)
 			{
-				list1.Add("CompetitionID", this._CompetitionID, oldObjectVersion._CompetitionID);
-				list1.Add("Sort", this._Sort, oldObjectVersion._Sort);
-				list1.Add("Name", this._Name, oldObjectVersion._Name);
-				list1.Add("Description", this._Description, oldObjectVersion._Description);
-				list1.Add("GroupType", this._GroupType, oldObjectVersion._GroupType);
+				changeList.Add("CompetitionID", this._CompetitionID, oldObjectVersion._CompetitionID);
+				changeList.Add("Sort", this._Sort, oldObjectVersion._Sort);
+				changeList.Add("Name", this._Name, oldObjectVersion._Name);
+				changeList.Add("Description", this._Description, oldObjectVersion._Description);
+				changeList.Add("GroupType", this._GroupType, oldObjectVersion._GroupType);
 			}
 
-			return list1;
+			return changeList;
 		}
 
 

@@ -445,11 +445,11 @@ namespace CupObjects
                 int years = DateTime.Now.Year - _Birth.Year;
                 // The birth day is clamped to the month length this year: Feb 29 becomes Feb 28 in
                 // a non-leap year, so a valid date can always be built.
-                int simDay = Math.Min(_Birth.Day, DateTime.DaysInMonth(DateTime.Now.Year, _Birth.Month));
-                DateTime simDate = new DateTime(DateTime.Now.Year, _Birth.Month, simDay);
-                // simDate is midnight, so on the birthday itself the difference is not negative
-                // and the new age already counts.
-                if ((DateTime.Now - simDate).TotalDays < 0) years--;
+                int birthDay = Math.Min(_Birth.Day, DateTime.DaysInMonth(DateTime.Now.Year, _Birth.Month));
+                DateTime birthDateThisYear = new DateTime(DateTime.Now.Year, _Birth.Month, birthDay);
+                // birthDateThisYear is midnight, so on the birthday itself the difference is not
+                // negative and the new age already counts.
+                if ((DateTime.Now - birthDateThisYear).TotalDays < 0) years--;
                 return years;
             }
         }

@@ -189,12 +189,12 @@ namespace CupObjects
         /// </summary>
         public String ToXML()
         {
-            Stream stream = new MemoryStream();
+            MemoryStream stream = new MemoryStream();
             try
             {
                 XmlSerializer serializer = new XmlSerializer(typeof(ChangeList));
                 serializer.Serialize(stream, this);
-                return Encoding.UTF8.GetString(((MemoryStream)stream).ToArray());
+                return Encoding.UTF8.GetString(stream.ToArray());
             }
             finally
             {

@@ -240,8 +240,8 @@ namespace CupObjects
             get
             {
                 // Same null-versus-zero rule as ResultPoints, applied to time steps.
-                bool hasPoints = false;
-                double points = 0;
+                bool hasTime = false;
+                double seconds = 0;
 
                 if (this.StepResults != null)
                 {
@@ -255,8 +255,8 @@ namespace CupObjects
                                 case StepTypes.Time:
                                     if (item.TimeInSec != null)
                                     {
-                                        points = points + item.TimeInSec.Value;
-                                        hasPoints = true;
+                                        seconds = seconds + item.TimeInSec.Value;
+                                        hasTime = true;
                                     }
                                     break;
                                 // Each fault adds MaxPoints seconds as a penalty. Example: 45.2 s
@@ -264,8 +264,8 @@ namespace CupObjects
                                 case StepTypes.TimeFault:
                                     if (item.Faults != null && item.Step.MaxPoints != null)
                                     {
-                                        points = points + (item.Faults.Value * item.Step.MaxPoints.Value);
-                                        hasPoints = true;
+                                        seconds = seconds + (item.Faults.Value * item.Step.MaxPoints.Value);
+                                        hasTime = true;
                                     }
                                     break;
                             }
@@ -273,10 +273,10 @@ namespace CupObjects
                     }
                 }
 
-                if (!hasPoints)
+                if (!hasTime)
                     return null;
 
-                return points;
+                return seconds;
             }
         }
 

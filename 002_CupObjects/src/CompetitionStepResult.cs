@@ -105,15 +105,15 @@ namespace CupObjects
         {
             var c = new ChangeList();
 
-            if (oldVersion is CompetitionStepResult _oldVersion)
+            if (oldVersion is CompetitionStepResult old)
             {
-                c.Add("CompetitionGroupResultID", this._CompetitionGroupResultID, _oldVersion._CompetitionGroupResultID);
-                c.Add("CompetitionStepID", this._CompetitionStepID, _oldVersion._CompetitionStepID);
-                c.Add("Result", this._Result, _oldVersion._Result);
-                c.Add("Points", this._Points, _oldVersion._Points);
-                c.Add("Time", this._Time, _oldVersion._Time);
-                c.Add("Faults", this._Faults, _oldVersion._Faults);
-                c.Add("ValueReached", this._ValueReached, _oldVersion._ValueReached);
+                c.Add("CompetitionGroupResultID", this._CompetitionGroupResultID, old._CompetitionGroupResultID);
+                c.Add("CompetitionStepID", this._CompetitionStepID, old._CompetitionStepID);
+                c.Add("Result", this._Result, old._Result);
+                c.Add("Points", this._Points, old._Points);
+                c.Add("Time", this._Time, old._Time);
+                c.Add("Faults", this._Faults, old._Faults);
+                c.Add("ValueReached", this._ValueReached, old._ValueReached);
             }
 
             return c;

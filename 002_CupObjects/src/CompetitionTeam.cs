@@ -107,11 +107,11 @@ namespace CupObjects
         {
             var c = new ChangeList();
 
-            if (oldVersion is CompetitionTeam _oldVersion)
+            if (oldVersion is CompetitionTeam old)
             {
-                c.Add("CompetitionID", this._CompetitionID, _oldVersion._CompetitionID);
-                c.Add("Name", this._Name, _oldVersion._Name);
-                c.Add("Song", this._Song, _oldVersion._Song);
+                c.Add("CompetitionID", this._CompetitionID, old._CompetitionID);
+                c.Add("Name", this._Name, old._Name);
+                c.Add("Song", this._Song, old._Song);
             }
 
             return c;

@@ -182,30 +182,30 @@ namespace CupObjects
 
             var c = new ChangeList();
 
-            if (oldVersion is Cup _oldVersion)
+            if (oldVersion is Cup old)
             {
-                c.Add("CustomerID", this._CustomerID, _oldVersion._CustomerID);
-                c.Add("Public", this._Public, _oldVersion._Public);
-                c.Add("IsFinished", this._IsFinished, _oldVersion._IsFinished);
-                c.Add("Name", this._Name, _oldVersion._Name);
-                c.Add("CallConclusion", this._CallConclusion, _oldVersion._CallConclusion);
-                c.Add("StartDate", this._StartDate, _oldVersion._StartDate);
-                c.Add("EndDate", this._EndDate, _oldVersion._EndDate);
-                c.Add("Description", this._Description, _oldVersion._Description);
-                c.Add("Address", this._Address, _oldVersion._Address);
-                c.Add("ZIP", this._ZIP, _oldVersion._ZIP);
-                c.Add("City", this._City, _oldVersion._City);
-                c.Add("Country", this._Country, _oldVersion._Country);
-                c.Add("Organizer", this._Organizer, _oldVersion._Organizer);
-                c.Add("ContactPerson", this._ContactPerson, _oldVersion._ContactPerson);
-                c.Add("ContactEmail", this._ContactEmail, _oldVersion._ContactEmail);
-                c.Add("ContactPhone", this._ContactPhone, _oldVersion._ContactPhone);
-                c.Add("WebAddress", this._WebAddress, _oldVersion._WebAddress);
-                c.Add("MaxCompetitions", this._MaxCompetitions, _oldVersion._MaxCompetitions);
-                c.Add("Terms", this._Terms, _oldVersion._Terms);
-                c.Add("Privacy", this._Privacy, _oldVersion._Privacy);
-                c.Add("Image", this._Image, _oldVersion._Image);
-                c.Add("Tender", this._Tender, _oldVersion._Tender);
+                c.Add("CustomerID", this._CustomerID, old._CustomerID);
+                c.Add("Public", this._Public, old._Public);
+                c.Add("IsFinished", this._IsFinished, old._IsFinished);
+                c.Add("Name", this._Name, old._Name);
+                c.Add("CallConclusion", this._CallConclusion, old._CallConclusion);
+                c.Add("StartDate", this._StartDate, old._StartDate);
+                c.Add("EndDate", this._EndDate, old._EndDate);
+                c.Add("Description", this._Description, old._Description);
+                c.Add("Address", this._Address, old._Address);
+                c.Add("ZIP", this._ZIP, old._ZIP);
+                c.Add("City", this._City, old._City);
+                c.Add("Country", this._Country, old._Country);
+                c.Add("Organizer", this._Organizer, old._Organizer);
+                c.Add("ContactPerson", this._ContactPerson, old._ContactPerson);
+                c.Add("ContactEmail", this._ContactEmail, old._ContactEmail);
+                c.Add("ContactPhone", this._ContactPhone, old._ContactPhone);
+                c.Add("WebAddress", this._WebAddress, old._WebAddress);
+                c.Add("MaxCompetitions", this._MaxCompetitions, old._MaxCompetitions);
+                c.Add("Terms", this._Terms, old._Terms);
+                c.Add("Privacy", this._Privacy, old._Privacy);
+                c.Add("Image", this._Image, old._Image);
+                c.Add("Tender", this._Tender, old._Tender);
             }
 
             return c;

@@ -36,15 +36,15 @@ public static class CupConverter
     public static FuncValueConverter<int, string> AgeClassIDToName { get; } = new (
         (int id) =>
         {
-            AgeClass? user = ViewModelBase.MainModelS?.GetAgeClass(id);
-            if (user != null) return user.Name;
+            AgeClass? ageClass = ViewModelBase.MainModelS?.GetAgeClass(id);
+            if (ageClass != null) return ageClass.Name;
             return "Altersklasse " + id;
         });
     public static FuncValueConverter<int, string> CustomerIDToName { get; } = new (
         (int id) =>
         {
-            Customer? user = ViewModelBase.MainModelS?.GetCustomer(id);
-            if (user != null) return user.Name;
+            Customer? customer = ViewModelBase.MainModelS?.GetCustomer(id);
+            if (customer != null) return customer.Name;
             return "Kunde " + id;
         });
     public static FuncValueConverter<List<int>, string> GroupsToNames { get; } = new(

@@ -397,7 +397,7 @@ namespace CupManagerApp.Views
                 Header = "Erstellt von",
                 Binding = new Binding("CreatedBy")
                 {
-                    Converter = (IValueConverter)CupConverter.UserIDToUsername,
+                    Converter = CupConverter.UserIDToUsername,
                     Mode = BindingMode.OneWay
                 },
                 IsReadOnly = true
@@ -413,7 +413,7 @@ namespace CupManagerApp.Views
                 Header = "Geändert von",
                 Binding = new Binding("ModifiedBy")
                 {
-                    Converter = (IValueConverter)CupConverter.UserIDToUsername,
+                    Converter = CupConverter.UserIDToUsername,
                     Mode = BindingMode.OneWay
                 },
                 IsReadOnly = true

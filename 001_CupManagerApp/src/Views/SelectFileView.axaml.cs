@@ -84,8 +84,7 @@ namespace CupManagerApp.Views
                 if (ViewModelBase.Client.UploadFile(file.ID, files.First().Path.LocalPath))
                 {
                     // Re-fetched so the labels show the name, size and date stored by the server.
-                    var file1 = await ViewModelBase.Client.GetFile(file.ID);
-                    File = file1;
+                    File = await ViewModelBase.Client.GetFile(file.ID);
                 }
                 else
                 {

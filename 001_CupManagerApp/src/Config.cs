@@ -159,8 +159,7 @@ namespace CupManagerApp
             {
                 try
                 {
-                    string passenc = PELLERIX.Common.Security.Cryptography.Encrypt(value, "<PASSWORD_KEY_PREFIX>" + _Username);
-                    _Password = passenc;
+                    _Password = PELLERIX.Common.Security.Cryptography.Encrypt(value, "<PASSWORD_KEY_PREFIX>" + _Username);
                 }
                 catch
                 {

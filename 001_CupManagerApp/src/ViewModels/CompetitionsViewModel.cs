@@ -312,24 +312,23 @@ namespace CupManagerApp.ViewModels
 
                     // The full competition is fetched because the list entry may not carry groups
                     // and steps.
-                    Competition t = await Client.GetCompetition(SelectedCompetition.ID);
-                    Competition tmp = t;
-                    if (tmp != null)
+                    Competition competition = await Client.GetCompetition(SelectedCompetition.ID);
+                    if (competition != null)
                     {
                         // IDs, the cup, owners and members are zeroed so the file describes only
                         // the structure and imports as a new competition in any cup.
-                        tmp.ID = 0;
-                        tmp.CupID = 0;
-                        tmp.Disable = false;
-                        tmp.CreatedBy = 0;
-                        tmp.ModifiedBy = 0;
-                        tmp.MemberCount = 0;
-                        tmp.Members = null;
-                        tmp.Results = null;
-                        tmp.Teams = null;
+                        competition.ID = 0;
+                        competition.CupID = 0;
+                        competition.Disable = false;
+                        competition.CreatedBy = 0;
+                        competition.ModifiedBy = 0;
+                        competition.MemberCount = 0;
+                        competition.Members = null;
+                        competition.Results = null;
+                        competition.Teams = null;
                         // Groups and their steps lose their IDs and parent keys too, so import
                         // creates them anew instead of pointing to old rows.
-                        foreach (var grp in tmp.Groups)
+                        foreach (var grp in competition.Groups)
                         {
                             grp.ID = 0;
                             grp.CompetitionID = 0;
@@ -349,7 +348,7 @@ namespace CupManagerApp.ViewModels
                             var files = await App.Current.StorageProvider.SaveFilePickerAsync(new FilePickerSaveOptions()
                             {
                                 Title = "Prüfung exportieren",
-                                SuggestedFileName = App.CleanFilename(tmp.Name) + ".xml",
+                                SuggestedFileName = App.CleanFilename(competition.Name) + ".xml",
                                 FileTypeChoices = new List<FilePickerFileType>() {
                                     new FilePickerFileType("XML Datei") {
                                         Patterns = new List<string>() { "*.xml" } } }
@@ -367,7 +366,7 @@ namespace CupManagerApp.ViewModels
 
                             using var stream = await files.OpenWriteAsync();
 
-                            serializer.Serialize(stream, tmp);
+                            serializer.Serialize(stream, competition);
 
                             // Should Serialize throw, the using still closes the stream before
                             // the catch below shows the message.

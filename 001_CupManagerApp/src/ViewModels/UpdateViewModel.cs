@@ -40,8 +40,7 @@ namespace CupManagerApp.ViewModels
 
         private void Update_Progress(int p)
         {
-            var f = (double)p / (double)MainModel.Update.TotalBytes;
-            Progress = f * 100;
+            Progress = (double)p / (double)MainModel.Update.TotalBytes * 100;
         }
 
         private void Update_DownloadError(Exception ex)

@@ -22,9 +22,7 @@ namespace CupManagerApp.ViewModels
         {            
             if (!string.IsNullOrWhiteSpace(SearchText))
             {
-                var compText = item.Name;
-
-                return (FilterObservableCollection<Competition>.SearchCompare(SearchText, compText));
+                return (FilterObservableCollection<Competition>.SearchCompare(SearchText, item.Name));
             }
             return true;
         }

@@ -222,10 +222,9 @@ namespace CupManagerApp.ViewModels
             {
                 await ShowMessageBoxError("Refresh", "Die Teilnehmerdaten konnten nicht neu geladen werden." + (!string.IsNullOrWhiteSpace(Client.LastError) ? "\r\n" + Client.LastError : ""));
             }
-            List<Competition>? competitionList = await Client.GetCompetitions(MainModel.CurrentCup.ID);
             // A failed competitions call becomes an empty list, while members may still have
             // loaded.
-            competitions = competitionList;
+            competitions = await Client.GetCompetitions(MainModel.CurrentCup.ID);
             if (competitions == null)
             { 
                 competitions = new List<Competition>();

@@ -172,16 +172,16 @@ namespace CupManagerApp
 
         static public Config LoadConfig(string filename)
         {
-            FileStream memoryLoad = null;
+            FileStream fileStream = null;
 
             try
             {
                 // A missing or unreadable file falls through to the catch and yields an empty
                 // Config that still keeps the filename for SaveConfig.
-                memoryLoad = new FileStream(filename, FileMode.Open, FileAccess.Read);
+                fileStream = new FileStream(filename, FileMode.Open, FileAccess.Read);
 
                 XmlSerializer xmlSerializer = new XmlSerializer(typeof(Config));
-                Config config = (Config)xmlSerializer.Deserialize(memoryLoad);
+                Config config = (Config)xmlSerializer.Deserialize(fileStream);
                 config._configFile = filename;
 
                 // Keeps GetColumnsConfig and SetColumnsConfig from failing on a null list.
@@ -195,8 +195,8 @@ namespace CupManagerApp
             }
             finally
             {
-                if (memoryLoad != null)
-                    memoryLoad.Dispose();
+                if (fileStream != null)
+                    fileStream.Dispose();
             }
             return new Config() { _configFile = filename };
         }
@@ -207,7 +207,7 @@ namespace CupManagerApp
         /// </summary>
         public void SaveConfig()
         {
-            FileStream memoryToSave = null;
+            FileStream fileStream = null;
 
             try
             {
@@ -216,12 +216,12 @@ namespace CupManagerApp
                     fi.Directory.Create();
 
                 // FileMode.Create truncates an existing file before the new content is written.
-                memoryToSave = new FileStream(_configFile, FileMode.Create, FileAccess.Write);
+                fileStream = new FileStream(_configFile, FileMode.Create, FileAccess.Write);
 
-                XmlSerializer memoryToSaveSerializer = new XmlSerializer(typeof(Config));
-                memoryToSaveSerializer.Serialize(memoryToSave, this);
-                memoryToSave.Flush();
-                memoryToSave.Close();
+                XmlSerializer xmlSerializer = new XmlSerializer(typeof(Config));
+                xmlSerializer.Serialize(fileStream, this);
+                fileStream.Flush();
+                fileStream.Close();
             }
             catch
             {
@@ -229,8 +229,8 @@ namespace CupManagerApp
             }
             finally
             {
-                if (memoryToSave != null)
-                    memoryToSave.Dispose();
+                if (fileStream != null)
+                    fileStream.Dispose();
             }
         }
     }

@@ -58,10 +58,6 @@ namespace CupManagerApp.ViewModels
         private ChangePasswordViewModel _ChangePasswordModel;
         private SelectContestViewModel _SelectContestModel;
         private ChangeLogViewModel _ChangeLogModel;
-        /// <summary>
-        /// Timestamp of the last base-data load, in UTC. UpdateBaseData passes it as the
-        /// changed-after cutoff, so it must be set before any timer tick fetches deltas.
-        /// </summary>
         private EvaluationViewModel _EvaluationModel;
         private UpdateViewModel _UpdateModel;
         private ContestInfoViewModel _ContestInfoModel;
@@ -694,6 +690,10 @@ namespace CupManagerApp.ViewModels
                 }
             }
         }
+        /// <summary>
+        /// Timestamp of the last base-data load, in UTC. UpdateBaseData passes it as the
+        /// changed-after cutoff, so it must be set before any timer tick fetches deltas.
+        /// </summary>
         DateTime lastLoad;
         public async Task LoadBaseData() 
         {
